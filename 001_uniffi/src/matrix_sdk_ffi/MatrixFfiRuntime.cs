@@ -1,0 +1,2 @@
+namespace uniffi.matrix_sdk_ffi {
+}

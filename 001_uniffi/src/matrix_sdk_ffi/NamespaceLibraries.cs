@@ -1,0 +1,5 @@
+using System.Collections.Concurrent;
+
+using uniffi.matrix_sdk_ffi;
+
+namespace uniffi.matrix_sdk_ffi;
