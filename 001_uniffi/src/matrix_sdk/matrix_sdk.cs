@@ -2,7 +2,6 @@ namespace uniffi.matrix_sdk;
 
 using System;
 using System.Threading;
-using RustBuffer = UniffiRustBuffer;
 
 
 internal class FfiConverterInt64: FfiConverter<long, long> {

@@ -73,11 +73,11 @@ internal class FfiConverterTypeMessageLikeEventContent: FfiConverterRustBuffer<M
     /// </summary>
     public override int AllocationSize(MessageLikeEventContent value) {
         switch(value) {
-            case MessageLikeEventContent.CallAnswer(): {
+            case MessageLikeEventContent.CallAnswer: {
                 // Variants without fields encode as the tag alone.
                 return 4;
             }
-            case MessageLikeEventContent.CallInvite(): {
+            case MessageLikeEventContent.CallInvite: {
                 return 4;
             }
             // Field sizes are added in the same order Write emits them, and every field of the
@@ -88,31 +88,31 @@ internal class FfiConverterTypeMessageLikeEventContent: FfiConverterRustBuffer<M
                     + FfiConverterUInt64.INSTANCE.AllocationSize(expirationTs)
                     + FfiConverterOptionalTypeRtcCallIntent.INSTANCE.AllocationSize(callIntent);
             }
-            case MessageLikeEventContent.CallHangup(): {
+            case MessageLikeEventContent.CallHangup: {
                 return 4;
             }
-            case MessageLikeEventContent.CallCandidates(): {
+            case MessageLikeEventContent.CallCandidates: {
                 return 4;
             }
-            case MessageLikeEventContent.KeyVerificationReady(): {
+            case MessageLikeEventContent.KeyVerificationReady: {
                 return 4;
             }
-            case MessageLikeEventContent.KeyVerificationStart(): {
+            case MessageLikeEventContent.KeyVerificationStart: {
                 return 4;
             }
-            case MessageLikeEventContent.KeyVerificationCancel(): {
+            case MessageLikeEventContent.KeyVerificationCancel: {
                 return 4;
             }
-            case MessageLikeEventContent.KeyVerificationAccept(): {
+            case MessageLikeEventContent.KeyVerificationAccept: {
                 return 4;
             }
-            case MessageLikeEventContent.KeyVerificationKey(): {
+            case MessageLikeEventContent.KeyVerificationKey: {
                 return 4;
             }
-            case MessageLikeEventContent.KeyVerificationMac(): {
+            case MessageLikeEventContent.KeyVerificationMac: {
                 return 4;
             }
-            case MessageLikeEventContent.KeyVerificationDone(): {
+            case MessageLikeEventContent.KeyVerificationDone: {
                 return 4;
             }
             case MessageLikeEventContent.Poll(var question): {
@@ -123,7 +123,7 @@ internal class FfiConverterTypeMessageLikeEventContent: FfiConverterRustBuffer<M
                 return 4
                     + FfiConverterString.INSTANCE.AllocationSize(relatedEventId);
             }
-            case MessageLikeEventContent.RoomEncrypted(): {
+            case MessageLikeEventContent.RoomEncrypted: {
                 return 4;
             }
             case MessageLikeEventContent.RoomMessage(var messageType,var inReplyToEventId): {
@@ -136,10 +136,10 @@ internal class FfiConverterTypeMessageLikeEventContent: FfiConverterRustBuffer<M
                     + FfiConverterOptionalString.INSTANCE.AllocationSize(redactedEventId)
                     + FfiConverterOptionalString.INSTANCE.AllocationSize(reason);
             }
-            case MessageLikeEventContent.Sticker(): {
+            case MessageLikeEventContent.Sticker: {
                 return 4;
             }
-            case MessageLikeEventContent.Beacon(): {
+            case MessageLikeEventContent.Beacon: {
                 return 4;
             }
             // Only reached by a variant with no case here, such as one added to
@@ -154,11 +154,11 @@ internal class FfiConverterTypeMessageLikeEventContent: FfiConverterRustBuffer<M
     /// </summary>
     public override void Write(MessageLikeEventContent value, BigEndianStream stream) {
         switch(value) {
-            case MessageLikeEventContent.CallAnswer(): {
+            case MessageLikeEventContent.CallAnswer: {
                 stream.WriteInt(1);
                 break;
             }
-            case MessageLikeEventContent.CallInvite(): {
+            case MessageLikeEventContent.CallInvite: {
                 stream.WriteInt(2);
                 break;
             }
@@ -171,39 +171,39 @@ internal class FfiConverterTypeMessageLikeEventContent: FfiConverterRustBuffer<M
                 FfiConverterOptionalTypeRtcCallIntent.INSTANCE.Write(callIntent, stream);
                 break;
             }
-            case MessageLikeEventContent.CallHangup(): {
+            case MessageLikeEventContent.CallHangup: {
                 stream.WriteInt(4);
                 break;
             }
-            case MessageLikeEventContent.CallCandidates(): {
+            case MessageLikeEventContent.CallCandidates: {
                 stream.WriteInt(5);
                 break;
             }
-            case MessageLikeEventContent.KeyVerificationReady(): {
+            case MessageLikeEventContent.KeyVerificationReady: {
                 stream.WriteInt(6);
                 break;
             }
-            case MessageLikeEventContent.KeyVerificationStart(): {
+            case MessageLikeEventContent.KeyVerificationStart: {
                 stream.WriteInt(7);
                 break;
             }
-            case MessageLikeEventContent.KeyVerificationCancel(): {
+            case MessageLikeEventContent.KeyVerificationCancel: {
                 stream.WriteInt(8);
                 break;
             }
-            case MessageLikeEventContent.KeyVerificationAccept(): {
+            case MessageLikeEventContent.KeyVerificationAccept: {
                 stream.WriteInt(9);
                 break;
             }
-            case MessageLikeEventContent.KeyVerificationKey(): {
+            case MessageLikeEventContent.KeyVerificationKey: {
                 stream.WriteInt(10);
                 break;
             }
-            case MessageLikeEventContent.KeyVerificationMac(): {
+            case MessageLikeEventContent.KeyVerificationMac: {
                 stream.WriteInt(11);
                 break;
             }
-            case MessageLikeEventContent.KeyVerificationDone(): {
+            case MessageLikeEventContent.KeyVerificationDone: {
                 stream.WriteInt(12);
                 break;
             }
@@ -219,7 +219,7 @@ internal class FfiConverterTypeMessageLikeEventContent: FfiConverterRustBuffer<M
                 FfiConverterString.INSTANCE.Write(relatedEventId, stream);
                 break;
             }
-            case MessageLikeEventContent.RoomEncrypted(): {
+            case MessageLikeEventContent.RoomEncrypted: {
                 stream.WriteInt(15);
                 break;
             }
@@ -235,11 +235,11 @@ internal class FfiConverterTypeMessageLikeEventContent: FfiConverterRustBuffer<M
                 FfiConverterOptionalString.INSTANCE.Write(reason, stream);
                 break;
             }
-            case MessageLikeEventContent.Sticker(): {
+            case MessageLikeEventContent.Sticker: {
                 stream.WriteInt(18);
                 break;
             }
-            case MessageLikeEventContent.Beacon(): {
+            case MessageLikeEventContent.Beacon: {
                 stream.WriteInt(19);
                 break;
             }

@@ -1,5 +1,7 @@
 namespace uniffi.matrix_sdk_ffi;
 
+using System;
+
 /// <param name="Duration">
 /// The duration of the video.
 /// </param>

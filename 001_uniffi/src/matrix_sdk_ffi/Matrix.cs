@@ -12,7 +12,6 @@ using uniffi.matrix_sdk;
 using uniffi.matrix_sdk_base;
 using uniffi.matrix_sdk_common;
 using uniffi.matrix_sdk_crypto;
-using uniffi.matrix_sdk_sqlite;
 using uniffi.matrix_sdk_ui;
 
 namespace uniffi.matrix_sdk_ffi;

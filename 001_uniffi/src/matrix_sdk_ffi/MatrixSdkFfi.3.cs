@@ -1,4 +1,3 @@
-using Matrix.MSub;
 using System;
 using System.Buffers;
 using System.Runtime.InteropServices.Marshalling;

@@ -7,7 +7,7 @@ using uniffi.matrix_sdk_ffi;
 
 #pragma warning disable
 namespace uniffi.matrix_sdk_ffi {
-public interface ILazyTimelineItemProvider
+internal interface ILazyTimelineItemProvider
 {
     bool ContainsOnlyEmojis();
     EventTimelineItemDebugInfo DebugInfo();
@@ -240,7 +240,7 @@ internal class FfiConverterTypeLazyTimelineItemProvider: FfiConverter<LazyTimeli
         stream.WriteULong(Lower(value));
     }
 }
-public interface ILeaveSpaceHandle
+internal interface ILeaveSpaceHandle
 {
     Task Leave(string[] roomIds);
     LeaveSpaceRoom[] Rooms();
@@ -396,7 +396,7 @@ internal class FfiConverterTypeLeaveSpaceHandle: FfiConverter<LeaveSpaceHandle, 
     }
 }
 
-public interface ILiveLocationsObserver
+internal interface ILiveLocationsObserver
 {
     TaskHandle Subscribe(LiveLocationsListener listener);
     
@@ -540,7 +540,7 @@ internal class FfiConverterTypeLiveLocationsObserver: FfiConverter<LiveLocations
         stream.WriteULong(Lower(value));
     }
 }
-public interface ILoginWithQrCodeHandler
+internal interface ILoginWithQrCodeHandler
 {
     Task Generate(GeneratedQrLoginProgressListener progressListener);
     Task Scan(QrCodeData qrCodeData, QrLoginProgressListener progressListener);
@@ -690,7 +690,7 @@ internal class FfiConverterTypeLoginWithQrCodeHandler: FfiConverter<LoginWithQrC
         stream.WriteULong(Lower(value));
     }
 }
-public interface IMediaFileHandle
+internal interface IMediaFileHandle
 {
     string Path();
     bool Persist(string path);

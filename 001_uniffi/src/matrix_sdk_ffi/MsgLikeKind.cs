@@ -5,8 +5,6 @@ using System.Collections.Generic;
 using System.Runtime.ExceptionServices;
 using System.Security.Cryptography;
 using uniffi.ruma_events;
-using static uniffi.ruma_events.RumaEventsExceptionChecker;
-using static uniffi.matrix_sdk_common.MatrixSdkCommonExceptionChecker;
 
 using uniffi.matrix_sdk_common;
 namespace uniffi.matrix_sdk_ffi {

@@ -237,6 +237,10 @@ class RoomListException : UniffiException {
     public class IncorrectRoomMembership : RoomListException {
         public Membership[] expected;
         public Membership actual;
+        public IncorrectRoomMembership(Membership[] expected, Membership actual) : base("@expected=" + expected + ", @actual=" + actual) {
+            this.expected = expected;
+            this.actual = actual;
+        }
     }
     
 
@@ -558,67 +562,3 @@ record RoomLoadSettings {
 // Converter for RoomLoadSettings — non-nullable inline type in data payloads,
 // across-ffi.
 
-class FfiConverterTypeRoomLoadSettings : FfiConverterRustBuffer<RoomLoadSettings> {
-    public static FfiConverterRustBuffer<RoomLoadSettings> INSTANCE = new FfiConverterTypeRoomLoadSettings();
-
-    /// <summary>
-    /// Tag 1 carries nothing. Tag 2 is followed by the room identifier string, which is read only
-    /// for that tag.
-    /// </summary>
-    public override RoomLoadSettings Read(BigEndianStream stream) {
-        var s = stream.ReadInt();
-
-        switch (s) {
-            case 1: {
-                return new RoomLoadSettings.All();
-            }
-            case 2: {
-                return new RoomLoadSettings.One(FfiConverterString.INSTANCE.Read(stream));
-            }
-            default: {
-                throw new InternalException(String.Format("invalid enum value '{0}' in FfiConverterTypeRoomLoadSettings.Read()", s));
-            }
-        }
-    }
-
-    /// <summary>
-    /// All is the tag alone, and One adds the encoded size of its identifier string.
-    /// </summary>
-    public override int AllocationSize(RoomLoadSettings value) {
-        switch (value) {
-            case RoomLoadSettings.All: {
-                return 4;
-            }
-            case RoomLoadSettings.One(var roomId ): {
-                return 4
-                      + FfiConverterString.INSTANCE.AllocationSize(roomId);
-            }
-        }
-        // Reached only for a subtype that neither case matches.
-        throw new InternalException(String.Format("invalid enum value '{0}' in FfiConverterTypeRoomLoadSettings.AllocationSize()", value));
-    }
-
-    /// <summary>
-    /// The tag numbers must match Read above.
-    /// </summary>
-    public override void Write(RoomLoadSettings value, BigEndianStream stream) {
-        switch (value) {
-            case RoomLoadSettings.All: {
-                stream.WriteInt(1);
-                break;
-            }
-            case RoomLoadSettings.One(var roomId): {
-                stream.WriteInt(2);
-                FfiConverterString.INSTANCE.Write(roomId, stream);
-                break;
-            }
-            default: {
-                throw new InternalException(String.Format("invalid enum value '{0}' in FfiConverterTypeRoomLoadSettings.Write()", value));
-            }
-        }
-    }
-
-
-
-
-}

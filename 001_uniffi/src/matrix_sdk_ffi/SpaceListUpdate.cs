@@ -4,9 +4,9 @@ using System.Collections.Immutable;
 using System.Runtime.InteropServices.ComTypes;
 using System.Runtime.ExceptionServices;
 
-using UniffiRustCallStatus = UniFFI.RustCallStatus;
-using UniffiForeignBytes = UniFFI.ForeignBytes;
-using UniffiRustBuffer = UniFFI.RustBuffer;
+using UniffiRustCallStatus = uniffi.matrix_sdk_ffi.UniffiRustCallStatus;
+using UniffiForeignBytes = uniffi.matrix_sdk_ffi.ForeignBytes;
+using UniffiRustBuffer = uniffi.matrix_sdk_ffi.RustBuffer;
 
 namespace uniffi.matrix_sdk_ffi {
     /// <summary>

@@ -1,5 +1,7 @@
 namespace uniffi.matrix_sdk_ffi;
 
+using System;
+
 /// <summary>
 /// Typed body of a Matrix room timeline item.
 /// </summary>

@@ -10,7 +10,6 @@ using System.Net.Http;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Runtime.InteropServices.ComTypes;
-using uniffi.extensions;
 using Math = System.Math;
 #pragma warning restore 105
 

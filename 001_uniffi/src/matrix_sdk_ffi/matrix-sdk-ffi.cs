@@ -513,7 +513,14 @@ namespace uniffi.matrix_sdk_ffi {
                 public string code;
                 public string msg;
                 public string? details;
-                
+                public MatrixApi(
+                    ErrorKind kind, string code, string msg, string? details
+                ) : base("@kind=" + kind + ", " + "@code=" + code + ", " + "@msg=" + msg + ", " + "@details=" + details) {
+                    this.kind = kind;
+                    this.code = code;
+                    this.msg = msg;
+                    this.details = details;
+                }
             }
         }
 }

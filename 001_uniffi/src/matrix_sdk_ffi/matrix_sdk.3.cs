@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
-using rustBuffer = global::uniffi.matrix_sdk_ffi.FfiConverterRustBuffer.RustBufferStruct;
+using rustBuffer = global::uniffi.matrix_sdk_ffi.RustBuffer;
 namespace uniffi.matrix_sdk_ffi;
 /// <summary>
 /// Each nested record is one variant; the converter below maps them to tags 1 to 4.

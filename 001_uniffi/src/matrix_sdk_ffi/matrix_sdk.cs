@@ -5,7 +5,7 @@ using System.Threading.Tasks;
 
 namespace uniffi.matrix_sdk_ffi;
 
-public interface ISpaceRoomList {
+internal interface ISpaceRoomList {
     Task Paginate();
     uniffi.matrix_sdk_ui.SpaceRoomListPaginationState PaginationState();
     Task Reset();

@@ -42,7 +42,7 @@ class FfiConverterTypeClientBuilder: FfiConverter<ClientBuilder, ulong> {
 /**
  * Responsible for scanning content for safety concerns.
  */
-public interface IContentScanner {
+internal interface IContentScanner {
     Task<uniffi.matrix_sdk_contentscanner.MediaScanResponse> Scan(Client client, MediaSource mediaSource);
 }
 /**
@@ -236,7 +236,7 @@ internal class FfiConverterTypeContentScanner: FfiConverter<ContentScanner, ulon
 /**
  * Used to respond to QR login messages
  */
-public interface IContinuationMessageSender {
+internal interface IContinuationMessageSender {
     Task Cancel();
     Task Confirm();
 }

@@ -1,5 +1,6 @@
 namespace uniffi.matrix_sdk_ffi;
 
+using System;
 using System.Runtime.CompilerServices;
 internal record ImageMessageContent(
     string Filename,

@@ -1,5 +1,6 @@
 namespace uniffi.matrix_sdk_ffi;
 
+using System;
 using System.Collections.Concurrent;
 using System.Diagnostics.CodeAnalysis;
 using System.Text;

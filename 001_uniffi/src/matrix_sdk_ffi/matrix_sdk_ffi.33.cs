@@ -38,10 +38,10 @@ internal class FfiConverterTypeJoinRule: FfiConverterRustBuffer<JoinRule> {
     /// </summary>
     override public int AllocationSize(JoinRule value) {
         switch(value) {
-            case JoinRule.Public(): return 4;
-            case JoinRule.Invite(): return 4;
-            case JoinRule.Knock(): return 4;
-            case JoinRule.Private(): return 4;
+            case JoinRule.Public: return 4;
+            case JoinRule.Invite: return 4;
+            case JoinRule.Knock: return 4;
+            case JoinRule.Private: return 4;
             // Example: a Restricted rule costs 4 for the tag plus whatever the allow-rule sequence
             // converter reports for its contents.
             case JoinRule.Restricted(var rules): return 4
@@ -61,19 +61,19 @@ internal class FfiConverterTypeJoinRule: FfiConverterRustBuffer<JoinRule> {
     /// </summary>
     override public void Write(JoinRule value, BigEndianStream stream) {
         switch(value) {
-            case JoinRule.Public(): {
+            case JoinRule.Public: {
                 stream.WriteInt(1);
                 break;
             }
-            case JoinRule.Invite(): {
+            case JoinRule.Invite: {
                 stream.WriteInt(2);
                 break;
             }
-            case JoinRule.Knock(): {
+            case JoinRule.Knock: {
                 stream.WriteInt(3);
                 break;
             }
-            case JoinRule.Private(): {
+            case JoinRule.Private: {
                 stream.WriteInt(4);
                 break;
             }

@@ -452,6 +452,10 @@ class RecoveryException: UniffiException {
     
     public class Client: RecoveryException {
         public ClientException source;
+        
+        public Client(ClientException source): base("@" + $"{nameof(source)}={source}") {
+            this.source = source;
+        }
     }
     
 

@@ -56,15 +56,15 @@ internal class FfiConverterTypeRoomDirectorySearchEntryUpdate: FfiConverterRustB
                 // A sequence's size is whatever the sequence converter reports, which includes its
                 // own count prefix.
                 return 4 + FfiConverterSequenceTypeRoomDescription.INSTANCE.AllocationSize(@values);
-            case RoomDirectorySearchEntryUpdate.Clear(): 
+            case RoomDirectorySearchEntryUpdate.Clear: 
                 return 4;
             case RoomDirectorySearchEntryUpdate.PushFront(var @item): 
                 return 4 + FfiConverterTypeRoomDescription.INSTANCE.AllocationSize(@item);
             case RoomDirectorySearchEntryUpdate.PushBack(var @item): 
                 return 4 + FfiConverterTypeRoomDescription.INSTANCE.AllocationSize(@item);
-            case RoomDirectorySearchEntryUpdate.PopFront(): 
+            case RoomDirectorySearchEntryUpdate.PopFront: 
                 return 4;
-            case RoomDirectorySearchEntryUpdate.PopBack(): 
+            case RoomDirectorySearchEntryUpdate.PopBack: 
                 return 4;
             case RoomDirectorySearchEntryUpdate.Insert(var @index, var @item):
                 return 4
@@ -93,7 +93,7 @@ internal class FfiConverterTypeRoomDirectorySearchEntryUpdate: FfiConverterRustB
                 stream.WriteInt(1);
                 FfiConverterSequenceTypeRoomDescription.INSTANCE.Write(@values, stream);
                 break;
-            case RoomDirectorySearchEntryUpdate.Clear(): 
+            case RoomDirectorySearchEntryUpdate.Clear: 
                 stream.WriteInt(2);
                 break;
             case RoomDirectorySearchEntryUpdate.PushFront(var @item): 
@@ -104,10 +104,10 @@ internal class FfiConverterTypeRoomDirectorySearchEntryUpdate: FfiConverterRustB
                 stream.WriteInt(4);
                 FfiConverterTypeRoomDescription.INSTANCE.Write(@item, stream);
                 break;
-            case RoomDirectorySearchEntryUpdate.PopFront(): 
+            case RoomDirectorySearchEntryUpdate.PopFront: 
                 stream.WriteInt(5);
                 break;
-            case RoomDirectorySearchEntryUpdate.PopBack(): 
+            case RoomDirectorySearchEntryUpdate.PopBack: 
                 stream.WriteInt(6);
                 break;
             case RoomDirectorySearchEntryUpdate.Insert(var @index, var @item):

@@ -12,7 +12,7 @@ using System.CodeDom.Compiler;
 using System.Linq.Expressions;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using static uniffi.matrix_sdk_ffi.UniffiHelpers;
+using static uniffi.matrix_sdk_ffi._UniffiHelpers;
 
 static partial class _UniFFILib {
     /// <summary>

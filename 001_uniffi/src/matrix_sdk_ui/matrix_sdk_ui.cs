@@ -461,49 +461,6 @@ internal class FfiConverterTypeSpaceRoomListPaginationState : FfiConverterRustBu
     }
 }
 
-internal class FfiConverterTypeThreadListPaginationState : FfiConverterRustBuffer<ThreadListPaginationState> {
-    public override ThreadListPaginationState Read(BigEndianStream stream) {
-        var value = stream.ReadInt();
-        // This uses the same layout as the other pagination states: tag 1 is Idle plus one boolean
-        // byte and tag 2 is Loading.
-        switch (value) {
-            case 1:
-                return new ThreadListPaginationState.Idle(
-                    FfiConverterBoolean.INSTANCE.Read(stream)
-                );
-            case 2:
-                return new ThreadListPaginationState.Loading();
-            default:
-                throw new InternalException($"invalid enum value '{value}' in FfiConverterTypeThreadListPaginationState.Read()");
-        }
-    }
-
-    public override int AllocationSize(ThreadListPaginationState value) {
-        switch(value) {
-            case ThreadListPaginationState.Idle(var EndReached):
-                return 4
-                    + FfiConverterBoolean.INSTANCE.AllocationSize(EndReached);
-            case ThreadListPaginationState.Loading:
-                return 4;
-            default:
-                throw new InternalException($"invalid enum value '{value}' in FfiConverterTypeThreadListPaginationState.AllocationSize()");
-        }
-    }
-
-    public override void Write(ThreadListPaginationState value, BigEndianStream stream) {
-        switch (value) {
-            case ThreadListPaginationState.Idle(var EndReached):
-                stream.WriteInt(1);
-                FfiConverterBoolean.INSTANCE.Write(EndReached, stream);
-                break;
-            case ThreadListPaginationState.Loading:
-                stream.WriteInt(2);
-                break;
-            default:
-                throw new InternalException($"invalid enum value '{value}' in FfiConverterTypeThreadListPaginationState.Write()");
-        }
-    }
-}
 internal class FfiConverterBoolean: FfiConverter<bool, sbyte> {
     public static FfiConverterBoolean INSTANCE = new FfiConverterBoolean();
 

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 using uniffi.ruma_events;    
-using uniffi.ruma_identifiers;
 
 namespace uniffi.ruma_events {
 // FfiConverterType implementation for TimelineEventType

@@ -5,7 +5,7 @@ using System.Buffers;
 using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
 using System.Security.Cryptography;
-using UniffiGeneratedFFILib = uniffi.ruma_events.UniffiExternalLibs;
+using UniffiGeneratedFFILib = uniffi.ruma_events._UniFFILib;
 
 
 namespace uniffi.ruma_events {

@@ -1,0 +1,5 @@
+namespace uniffi.matrix_sdk;
+
+internal interface IOAuthAuthorizationData {
+    string LoginUrl();
+}

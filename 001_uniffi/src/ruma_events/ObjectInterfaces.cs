@@ -1,0 +1,4 @@
+namespace uniffi.ruma_events;
+
+internal interface IPrivateString {
+}
