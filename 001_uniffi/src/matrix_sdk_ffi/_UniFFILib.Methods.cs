@@ -1,5 +1,5 @@
 // Native entry points of matrix_sdk_ffi: object methods, clone/free and constructors
-// of Client and ClientBuilder; rust future poll/cancel/free; the checksum check.
+// of Client and ClientBuilder; rust future poll/free; the checksum check.
 // Signatures follow the call sites: object handles as ulong, serialized values as RustBuffer,
 // async methods return the future handle and take no call status.
 using System;
@@ -19,16 +19,10 @@ static partial class _UniFFILib {
     public static partial void ffi_matrix_sdk_ffi_rust_future_poll_void(ulong handle, IntPtr callback, ulong callbackData);
     [LibraryImport("matrix_sdk_ffi")]
     [UnmanagedCallConv(CallConvs = new Type[] { typeof(CallConvCdecl) })]
-    public static partial void ffi_matrix_sdk_ffi_rust_future_cancel_void(ulong handle);
-    [LibraryImport("matrix_sdk_ffi")]
-    [UnmanagedCallConv(CallConvs = new Type[] { typeof(CallConvCdecl) })]
     public static partial void ffi_matrix_sdk_ffi_rust_future_free_void(ulong handle);
     [LibraryImport("matrix_sdk_ffi")]
     [UnmanagedCallConv(CallConvs = new Type[] { typeof(CallConvCdecl) })]
     public static partial void ffi_matrix_sdk_ffi_rust_future_poll_rust_buffer(ulong handle, IntPtr callback, ulong callbackData);
-    [LibraryImport("matrix_sdk_ffi")]
-    [UnmanagedCallConv(CallConvs = new Type[] { typeof(CallConvCdecl) })]
-    public static partial void ffi_matrix_sdk_ffi_rust_future_cancel_rust_buffer(ulong handle);
     [LibraryImport("matrix_sdk_ffi")]
     [UnmanagedCallConv(CallConvs = new Type[] { typeof(CallConvCdecl) })]
     public static partial void ffi_matrix_sdk_ffi_rust_future_free_rust_buffer(ulong handle);
@@ -37,25 +31,16 @@ static partial class _UniFFILib {
     public static partial void ffi_matrix_sdk_ffi_rust_future_poll_u64(ulong handle, IntPtr callback, ulong callbackData);
     [LibraryImport("matrix_sdk_ffi")]
     [UnmanagedCallConv(CallConvs = new Type[] { typeof(CallConvCdecl) })]
-    public static partial void ffi_matrix_sdk_ffi_rust_future_cancel_u64(ulong handle);
-    [LibraryImport("matrix_sdk_ffi")]
-    [UnmanagedCallConv(CallConvs = new Type[] { typeof(CallConvCdecl) })]
     public static partial void ffi_matrix_sdk_ffi_rust_future_free_u64(ulong handle);
     [LibraryImport("matrix_sdk_ffi")]
     [UnmanagedCallConv(CallConvs = new Type[] { typeof(CallConvCdecl) })]
     public static partial void ffi_matrix_sdk_ffi_rust_future_poll_i8(ulong handle, IntPtr callback, ulong callbackData);
     [LibraryImport("matrix_sdk_ffi")]
     [UnmanagedCallConv(CallConvs = new Type[] { typeof(CallConvCdecl) })]
-    public static partial void ffi_matrix_sdk_ffi_rust_future_cancel_i8(ulong handle);
-    [LibraryImport("matrix_sdk_ffi")]
-    [UnmanagedCallConv(CallConvs = new Type[] { typeof(CallConvCdecl) })]
     public static partial void ffi_matrix_sdk_ffi_rust_future_free_i8(ulong handle);
     [LibraryImport("matrix_sdk_ffi")]
     [UnmanagedCallConv(CallConvs = new Type[] { typeof(CallConvCdecl) })]
     public static partial void ffi_matrix_sdk_ffi_rust_future_poll_u32(ulong handle, IntPtr callback, ulong callbackData);
-    [LibraryImport("matrix_sdk_ffi")]
-    [UnmanagedCallConv(CallConvs = new Type[] { typeof(CallConvCdecl) })]
-    public static partial void ffi_matrix_sdk_ffi_rust_future_cancel_u32(ulong handle);
     [LibraryImport("matrix_sdk_ffi")]
     [UnmanagedCallConv(CallConvs = new Type[] { typeof(CallConvCdecl) })]
     public static partial void ffi_matrix_sdk_ffi_rust_future_free_u32(ulong handle);
