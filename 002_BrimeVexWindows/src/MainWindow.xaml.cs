@@ -1,4 +1,3 @@
-using System.Runtime.InteropServices;
 using CommunityToolkit.Mvvm.Input;
 using H.NotifyIcon;
 using BrimeVex.Windows.Services;
@@ -6,8 +5,6 @@ using BrimeVex.Windows.Views;
 using Microsoft.UI.Windowing;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
-using Microsoft.UI.Xaml.Input;
-using WinRT.Interop;
 
 namespace BrimeVex.Windows;
 

@@ -2,6 +2,9 @@ using System.Text.Json.Nodes;
 
 namespace BrimeVex.Windows.Models;
 
+// How a call ended, as its timeline row tells it.
+public enum CallOutcome { Completed, Missed, DeclinedByMe, Declined, NoAnswer, Busy, Cancelled, Failed }
+
 // A call-signalling event: the com.brimevex.call content, with the event's send time and whether we sent it.
 // The timeline is a fold over these.
 public sealed record CallEvent(string CallId, string Type, ulong Ts, bool IsOwn, string? Sender, bool Video, string? Reason);

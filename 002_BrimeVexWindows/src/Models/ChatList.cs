@@ -3,6 +3,7 @@ using System.Net.Http;
 using Microsoft.UI.Dispatching;
 using BrimeVex.Windows.Services;
 using uniffi.matrix_sdk_ffi;
+using Action = System.Action;
 
 namespace BrimeVex.Windows.Models;
 
@@ -164,11 +165,10 @@ internal sealed class ChatList
 			return existing.Id();
 
 		return await _engine.Client.CreateRoom(new CreateRoomParameters(
-			name: null, isEncrypted: true, visibility: new RoomVisibility.Private(),
-			preset: RoomPreset.TrustedPrivateChat, roomAliasName: null, isDirect: true,
-			invite: [userId], topic: null, powerLevelContentOverride: null,
-			joinRuleOverride: null, historyVisibilityOverride: null, createRoomAlias: null,
-			federate: false));
+			Name: null, IsEncrypted: true, Visibility: new RoomVisibility.Private(),
+			Preset: RoomPreset.TrustedPrivateChat, IsDirect: true,
+			Invite: [userId], Topic: null, PowerLevelContentOverride: null,
+			JoinRuleOverride: null, HistoryVisibilityOverride: null));
 	}
 
 	/// <summary>
@@ -307,7 +307,7 @@ internal sealed class ChatList
 					case var _ when info.IsSpace:
 						spaces.Add(new SpaceData(room.Id(),
 							info.DisplayName ?? L.T("Community"),
-							info.JoinedMembersCount, info.Membership == Membership.Invited));
+							info.JoinedMembersCount, info.Membership == Membership.Invited, room));
 						continue;
 					case var _ when info.RawName?.StartsWith(CallLinkPrefix, StringComparison.Ordinal) is true:
 						continue; // Nobody asked for these, and they are not chats

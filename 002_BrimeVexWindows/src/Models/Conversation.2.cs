@@ -28,6 +28,8 @@ internal sealed partial class Conversation : IAsyncDisposable
     /// <summary>Raised for a starred message that was deleted (null text) or edited (its new text).</summary>
     public Action<string, string, string?>? StarredChanged { get; set; }
     public Func<string, string, bool>? IsStarred { get; set; }
+    /// <summary>What was typed and not sent, kept while another chat is open.</summary>
+    public string Draft { get; set; } = "";
 
     private void ReconcileStarred()
     {
@@ -511,6 +513,59 @@ internal sealed partial class Conversation : IAsyncDisposable
             if (preview != null) MediaCache.LoadPicture(_engine.Client, _ui, row, preview);
         }
         return row;
+    }
+
+    /// <summary>
+    /// A message's extras: who read it, the card that stands in for its text (poll, event,
+    /// location, live location), and the private-reply quote and link preview that go with it.
+    /// A card that stands in for the text empties <paramref name="body"/>.
+    /// </summary>
+    private MessageExtra ExtraOf(EventTimelineItem e, MsgLikeContent m, ref string body)
+    {
+        var (content, original) = RawContent(e);
+        var me = _engine.UserId;
+        int Count(string key) => m.Reactions.FirstOrDefault(r => r.Key == key)?.Senders.Length ?? 0;
+        bool Mine(string key) => m.Reactions.Any(r => r.Key == key && r.Senders.Any(s => s.SenderId == me));
+        PollData? poll = null;
+        LocationData? location = null;
+        LiveLocationData? live = null;
+        switch (m.Kind)
+        {
+            case MsgLikeKind.Poll p:
+                poll = new PollData(p.Question,
+                    p.Answers.Select(a => new PollAnswerRow(a.Id, a.Text,
+                        p.Votes.GetValueOrDefault(a.Id)?.Length ?? 0,
+                        p.Votes.GetValueOrDefault(a.Id)?.Contains(me) == true)).ToList(),
+                    p.Votes.Values.SelectMany(v => v).Distinct().Count(), (int)p.MaxSelections,
+                    p.EndTime != null, p.Kind == PollKind.Disclosed);
+                break;
+            case MsgLikeKind.Message { Content.MsgType: MessageType.Location loc }
+                when Extras2.ParseGeo(loc.Content.GeoUri) is { } at:
+                location = new LocationData(at.Lat, at.Lng, loc.Content.Description ?? "");
+                break;
+            case MsgLikeKind.LiveLocation l:
+                var last = l.Content.Locations.LastOrDefault();
+                var geo = Extras2.ParseGeo(last?.GeoUri);
+                live = new LiveLocationData(l.Content.IsLive, (long)l.Content.Ts, (long)l.Content.TimeoutMs,
+                    geo?.Lat, geo?.Lng, (long)(last?.Ts ?? 0), l.Content.Description ?? "");
+                break;
+        }
+        var ev = Extras2.EventOf(content);
+        var extra = new MessageExtra
+        {
+            Readers = e.ReadReceipts.Where(r => r.Key != e.Sender).Select(r => new ReaderRow(r.Key, r.Value.Timestamp)).ToList(),
+            Poll = poll,
+            Event = ev,
+            Location = location,
+            Live = live,
+            Quote = Extras2.PrivateReplyOf(original),
+            Preview = Extras2.PreviewOf(content),
+            Going = ev is null ? 0 : Count(Extras2.GoingKey),
+            NotGoing = ev is null ? 0 : Count(Extras2.NotGoingKey),
+            MyAnswer = ev is null ? null : Mine(Extras2.GoingKey) ? "going" : Mine(Extras2.NotGoingKey) ? "notGoing" : null,
+        };
+        if (extra.HidesText) body = "";
+        return extra;
     }
 
     private static (bool ViewOnce, bool Round, bool MatrixFile) Marks(EventTimelineItem e)

@@ -1,9 +1,6 @@
 using System.Globalization;
-using System.Text.RegularExpressions;
 using Microsoft.UI.Xaml;
 using CommunityToolkit.Mvvm.ComponentModel;
-using CommunityToolkit.Mvvm.Input;
-using BrimeVex.MatrixSdk;
 using uniffi.matrix_sdk_ffi;
 
 namespace BrimeVex.Windows.Models;

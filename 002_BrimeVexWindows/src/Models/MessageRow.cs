@@ -7,6 +7,9 @@ using uniffi.matrix_sdk_ffi;
 
 namespace BrimeVex.Windows.Models;
 
+// What a message carries besides its text.
+public enum MediaKind { None, Image, Video, File, Voice }
+
 public sealed partial class MessageRow : ObservableObject
 {
     public enum Kinds

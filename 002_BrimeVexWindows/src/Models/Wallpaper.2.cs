@@ -1,5 +1,11 @@
 namespace BrimeVex.Windows.Models;
 
+/// <summary>The theme a wallpaper is made for.</summary>
+public enum Scheme { Light, Dark }
+
+/// <summary>How a wallpaper is drawn: moving wax, a drifting picture, a still, or a cinematic scene.</summary>
+public enum Kind { Wax, Drift, Still, Scene }
+
 /// <summary>
 /// One entry in the curated wallpaper catalogue. <para /> <paramref name="Image" /> points at a bundled file under
 /// <c>Assets/Wallpapers/</c>; animated kinds carry their own motion, so their image is just a fallback.
@@ -38,7 +44,7 @@ public sealed record Wallpaper(
     public string? PicturePath =>
         Kind switch
         {
-            Kind.Still or Kind.Wax => Path.Combine(AppContext.BaseDirectory, "Wallpapers", Image!),
+            Kind.Still or Kind.Drift => Path.Combine(AppContext.BaseDirectory, "Wallpapers", Image!),
             Kind.Scene => Path.Combine(
                 AppContext.BaseDirectory,
                 "Scenes",

@@ -1,5 +1,8 @@
 namespace BrimeVex.Windows.Models;
 
+/// <summary>How strongly the chrome glows over the wallpaper.</summary>
+public enum Glow { Subtle, Balanced, Vivid }
+
 /// <summary>A chat's own wallpaper, one per scheme.</summary>
 public sealed record ChatWallpaper(string Light, string Dark)
 {

@@ -6,7 +6,7 @@ using System.Text;
 using System.Text.Json;
 using System.Text.Json.Nodes;
 using System.Text.RegularExpressions;
-using BrimeVex.Windows.Models.Contacts;
+using static BrimeVex.Windows.Models.Contacts;
 
 namespace BrimeVex.Windows.Services;
 
@@ -241,6 +241,8 @@ public sealed partial class AccountsApi
     public sealed partial class LookupException : Exception
     {
         public LookupFailure Failure { get; }
+
+        public LookupException(LookupFailure failure) : base("Lookup failed: " + failure) => Failure = failure;
     }
 
     internal async Task<Person?> LookupAsync(Contact contact)

@@ -87,7 +87,7 @@ public static class AppUpdates
         Notifier.Show(ToastId,
             L.T("BrimeVex update ready"),
             L.T("Version {n} is ready. Click here to restart BrimeVex and finish updating.", ("n", version)),
-            background: false);
+            canReply: false);
     }
 
     /// <summary>

@@ -1,13 +1,12 @@
 namespace BrimeVex.Windows.Services;
 
-using System.Net;
 using System.Net.Http;
 using System.Security.Cryptography;
 using System.Text.Json;
 using System.Text.Json.Nodes;
-using System.Text.RegularExpressions;
 using BrimeVex.Windows.Models;
 using uniffi.matrix_sdk_ffi;
+using JsonValue = System.Text.Json.Nodes.JsonValue;
 
 /// <summary>A saved contact list. Members are user ids, and sending to the list
 /// writes each person one direct message.</summary>

@@ -1,6 +1,5 @@
 using System.Net.Http;
 using System.Text.Json.Nodes;
-using BrimeVex.Windows.ViewModels;
 
 namespace BrimeVex.Windows.Services;
 

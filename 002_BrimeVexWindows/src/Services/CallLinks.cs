@@ -215,7 +215,7 @@ sealed class CallLinks(ChatEngine engine)
         // Power levels are set before a code is requested, so the service can invite on the code's
         // behalf.
         await OnlyOwnerInvitesAsync(roomId, service);
-        var code = (await AccountsAsync(HttpMethod.Post, "/v1/invites", new { roomId, days = Days }))["token"]?.Str()
+        var code = Json.Str((await AccountsAsync(HttpMethod.Post, "/v1/invites", new { roomId, days = Days }))["token"])
             ?? throw new InvalidOperationException("no invite token");
 
         var entry = new CallLinkEntry(roomId, video, DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), code);
@@ -305,7 +305,7 @@ sealed class CallLinks(ChatEngine engine)
         if (members?["chunk"] is not JsonArray chunk) return;
         foreach (var node in chunk)
         {
-            var state = node?["state_key"].Str();
+            var state = Json.Str(node?["state_key"]);
             var membership = (string?)node?["content"]?["membership"];
             // Only joined or invited members are kicked; this account and the service stay so the
             // room can still be left cleanly.
@@ -336,7 +336,7 @@ sealed class CallLinks(ChatEngine engine)
     public async Task<string> JoinAsync(string code)
     {
         var doc = await AccountsAsync(HttpMethod.Post, "/v1/invites/" + Uri.EscapeDataString(code) + "/accept", new { });
-        var roomId = doc["roomId"]!.Str() ?? throw new InvalidOperationException("no room id");
+        var roomId = Json.Str(doc["roomId"]) ?? throw new InvalidOperationException("no room id");
         // The room is joined unless the service says plainly that this account is already a
         // member.
         if (doc["alreadyMember"] is not JsonValue a || !a.TryGetValue(out bool already) || !already)

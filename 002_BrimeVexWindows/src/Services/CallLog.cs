@@ -70,4 +70,20 @@ internal static partial class CallLog
     });
 
     public static void Clear(string userId) => Update(userId, _ => []);
+
+    /// <summary>Reads the log, applies <paramref name="change"/>, keeps the newest <see cref="Max"/> entries and saves.</summary>
+    static void Update(string userId, Func<List<CallEntry>, List<CallEntry>> change)
+    {
+        lock (Gate)
+        {
+            var list = change(ReadLocked(userId)).Take(Max).ToList();
+            try { DeviceFiles.Write(Name, userId, JsonSerializer.Serialize(list, Json)); }
+            catch (Exception ex) when (ex is IOException or UnauthorizedAccessException)
+            {
+                Log.Write("Saving the call log failed: " + ex.Message);
+                return;
+            }
+        }
+        Changed?.Invoke();
+    }
 }

@@ -5,6 +5,7 @@ using System.Text.Json;
 using uniffi.matrix_sdk_common;
 using uniffi.matrix_sdk_crypto;
 using uniffi.matrix_sdk_ffi;
+using Action = System.Action;
 
 namespace BrimeVex.Windows.Services;
 
@@ -128,7 +129,7 @@ internal sealed class ChatEngine : IAsyncDisposable
             .AutoEnableCrossSigning(true)
             .RoomKeyRecipientStrategy(CollectStrategy.IdentityBasedStrategy)
             .UserAgent($"BrimeVex-Windows/{typeof(ChatEngine).Assembly.GetName().Version}")
-            .SqliteStore(new SqliteStoreBuilder(data, cache)
+            .SqliteStore(SqliteStoreBuilder.New(data, cache)
                 // Bound to this account's folder: a stolen DB is useless, and an
                 // old install's key entry can never open a newer store.
                 .Key(key));

@@ -2,7 +2,6 @@ using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Text.Json;
 using System.Text.Json.Nodes;
-using uniffi.matrix_sdk_ffi;
 
 namespace BrimeVex.Windows.Services;
 

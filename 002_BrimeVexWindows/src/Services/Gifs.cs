@@ -1,8 +1,8 @@
 using System.Net.Http;
 using System.Net.Http.Headers;
-using System.Text.Json;
 using System.Text.Json.Nodes;
 using uniffi.matrix_sdk_ffi;
+using JsonValue = System.Text.Json.Nodes.JsonValue;
 
 namespace BrimeVex.Windows.Services;
 

@@ -1,6 +1,3 @@
-using System.Net.Http.Json;
-using System.Text.Json;
-
 namespace BrimeVex.Windows.Services;
 
 /// <summary>A contact's business, contact-safe.</summary>

@@ -1,5 +1,6 @@
 using System.Net.Http;
 using System.Text.Json.Nodes;
+using BrimeVex.Windows.Models;
 
 namespace BrimeVex.Windows.Services;
 

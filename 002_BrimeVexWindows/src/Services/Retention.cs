@@ -71,6 +71,19 @@ internal sealed partial class Retention(ServerApi api)
         }
     }
 
+    /// <summary>Keeps <paramref name="e"/> for the room; listeners hear only of a timer that changed
+    /// (unknown and none both mean messages persist).</summary>
+    void Store(string roomId, Entry e)
+    {
+        bool changed;
+        lock (_gate)
+        {
+            changed = (_rooms.TryGetValue(roomId, out var old) ? old.Ms : null) != e.Ms;
+            _rooms[roomId] = e;
+        }
+        if (changed) Changed?.Invoke();
+    }
+
     /// <summary>Reads the timers of the given rooms in the background, a few at a time.</summary>
     public void Warm(IEnumerable<string> roomIds)
     {

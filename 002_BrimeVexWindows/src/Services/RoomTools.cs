@@ -2,6 +2,7 @@ using System.Net;
 using System.Text.Json.Nodes;
 using BrimeVex.Windows.Models;
 using uniffi.matrix_sdk_ffi;
+using JsonValue = System.Text.Json.Nodes.JsonValue;
 
 namespace BrimeVex.Windows.Services;
 

@@ -12,6 +12,7 @@ internal sealed class ServerApi
 {
     static readonly HttpClient Http = new() { Timeout = TimeSpan.FromSeconds(20) };
     public const string Unstable = "/_matrix/client/unstable/com.brimevex";
+    public const string V1 = "/_matrix/client/v1", V3 = "/_matrix/client/v3";
 
     readonly Client _client;
     public ServerApi(Client client) => _client = client;

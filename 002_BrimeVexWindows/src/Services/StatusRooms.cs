@@ -4,6 +4,7 @@ using System.Text.Json;
 using System.Text.Json.Nodes;
 using System.Text.RegularExpressions;
 using uniffi.matrix_sdk_ffi;
+using JsonValue = System.Text.Json.Nodes.JsonValue;
 
 namespace BrimeVex.Windows.Services;
 

@@ -1,5 +1,3 @@
-using System.Text.Json;
-
 namespace BrimeVex.Windows.Services;
 
 // One user-defined chat list: its id, its name and the rooms it holds.

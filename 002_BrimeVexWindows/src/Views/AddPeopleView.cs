@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using BrimeVex.Windows.Models;
 using BrimeVex.Windows.Services;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
@@ -13,11 +14,12 @@ namespace BrimeVex.Windows.Views;
 internal sealed class AddPeopleView : OverlayPage
 {
 	/// <summary>
-	/// The returned task is already complete; it does not wait for the overlay to close.
+	/// <paramref name="members"/> are left out of the picker, as they are in the room already.
 	/// </summary>
-	public static Task Page(Room room)
+	public AddPeopleView(Room room, ChatList list, FriendList friends, IEnumerable<string> members,
+		string? title = null) : base(title ?? L.T("Add people"), 640)
 	{
-		var view = new AddPeopleView();
+		var view = this;
 
 		TextBlock error;
 
@@ -25,21 +27,13 @@ internal sealed class AddPeopleView : OverlayPage
 
 		Button add;
 
-		view.Content = new Border
-		{
-			Child = new StackPanel
+		view.Add(new StackPanel
 			{
 				Spacing = 16,
 
 				Children =
 				{
-					new TextBlock
-					{
-						Text = L.T("Add people"),
-						TextWrapping = TextWrapping.Wrap
-					},
-
-					(picker = new PeoplePicker()),
+					(picker = new PeoplePicker(friends, list, exclude: members)),
 
 					(error = new TextBlock
 					{
@@ -62,8 +56,7 @@ internal sealed class AddPeopleView : OverlayPage
 						}
 					}
 				}
-			}
-		};
+			});
 		Grid.SetColumn(add, 1);
 
 		void UpdateAddButton()
@@ -86,7 +79,7 @@ internal sealed class AddPeopleView : OverlayPage
 			add.Content = text;
 		}
 
-		picker.PickedChanged += UpdateAddButton;
+		picker.Changed += UpdateAddButton;
 
 		add.Click += async (object sender, RoutedEventArgs e) =>
 		{
@@ -120,12 +113,8 @@ internal sealed class AddPeopleView : OverlayPage
 			add.IsEnabled = true;
 		};
 
-		view.Show();
-
-		// Runs once after showing so the button starts disabled and labelled "Add" before any pick
+		// Runs once after building so the button starts disabled and labelled "Add" before any pick
 		// is made.
 		UpdateAddButton();
-
-		return Task.CompletedTask;
 	}
 }

@@ -87,3 +87,6 @@ internal sealed partial class BlockedView : UserControl
         }
     }
 }
+
+/// <summary>One blocked account as its row shows it: the id to unblock and the name to read.</summary>
+public sealed record BlockedPerson(string UserId, string Name);

@@ -194,7 +194,7 @@ internal sealed class BusinessTeamView : UserControl
             {
                 // A missing account token needs a fresh link rather than a retry, so it gets its
                 // own message. Every other lookup failure reads as a connection problem.
-                _error = e.Failure == AccountsApi.LookupFailure.NoToken
+                _error = e.Failure == AccountsApi.LookupFailure.NotSignedIn
                     ? L.T("Finding people needs the account your phone signed this computer in with. Sign out of this computer and link it again.")
                     : L.T("Couldn’t add them. Check your connection and try again.");
                 Render();

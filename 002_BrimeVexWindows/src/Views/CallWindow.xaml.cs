@@ -75,7 +75,7 @@ internal sealed class CallWindow : Window
         // Closing the window by the user is cancelled once so the page can be told to hang up
         // first; HangUpAsync closes it again later with _hangingUp set, which lets the second
         // close through.
-        AppWindow.Closing += (_, e) =>
+        AppWindow.Closing += (sender, e) =>
         {
             if (_hangingUp || _closed) return; // user-triggered teardown, nothing to ask
             e.Cancel = true;
@@ -145,17 +145,17 @@ internal sealed class CallWindow : Window
         _widgetId = $"pelvebex-call-{DateTimeOffset.UtcNow.ToUnixTimeMilliseconds():x}";
         var info = await room.RoomInfo();
         var props = new VirtualElementCallWidgetProperties(
-            elementCallUrl: "https://chat.example/call/index.html",
-            widgetId: _widgetId,
-            encryptionSystem: new EncryptionSystem.PerParticipantKeys());
+            ElementCallUrl: "https://chat.example/call/index.html",
+            WidgetId: _widgetId,
+            Encryption: new EncryptionSystem.PerParticipantKeys());
         var config = new VirtualElementCallWidgetConfig(
-            intent: intent,
-            skipLobby: true,
-            header: HeaderStyle.AppBar,
-            hideScreensharing: false,
+            Intent: intent,
+            SkipLobby: true,
+            Header: HeaderStyle.AppBar,
+            HideScreensharing: false,
             // Call links send no notification; direct chats and rooms of up to 16 members ring,
             // larger rooms only notify.
-            sendNotificationType: callLink ? null
+            SendNotificationType: callLink ? null
                 : (isDirect || info.JoinedMembersCount <= 16 ? NotificationType.Ring : NotificationType.Notification));
         var settings = MatrixSdkFfiMethods.NewVirtualElementCallWidget(props, config);
 
@@ -201,7 +201,7 @@ internal sealed class CallWindow : Window
         };
         // Popups never open inside the app: only https links are passed to the system browser, and
         // anything else is dropped.
-        core.NewWindowRequested += (_, e) =>
+        core.NewWindowRequested += (sender, e) =>
         {
             e.Handled = true;
             if (Uri.TryCreate(e.Uri, UriKind.Absolute, out var u) &&

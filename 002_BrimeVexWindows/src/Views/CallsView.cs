@@ -129,7 +129,7 @@ internal sealed partial class CallsView : UserControl
         Set(page);
     }
 
-    Grid ActionRow(string glyph, string text, Action click)
+    Grid ActionRow(string glyph, string text, System.Action click)
     {
         var badge = new Border
         {
@@ -201,7 +201,7 @@ internal sealed partial class CallsView : UserControl
             // The room is looked up again at click time because the chat can be gone by then. In
             // that case the click does nothing.
             if (chat is not null && _list.Room(chat.RoomId) is { } room)
-                _ = CallWindow.StartAsync(_engine, room, chat.Name, chat.IsDirect, !e.Video);
+                _ = CallWindow.StartAsync(_engine, room, chat.Name, chat.IsDirect, !e.Video, false);
         };
 
         var row = new Grid
@@ -330,7 +330,7 @@ internal sealed partial class CallsView : UserControl
                 Log.Write("Turning off a call link failed: " + ex.Message);
                 // An account that is not linked gets its own instruction, because retrying can't
                 // help.
-                _busy = false; Render(ex is AccountsApi.LookupException { Failure: AccountsApi.Failure.NotLinked } ? NeedLinkAgain : L.T("Couldn’t turn it off. Check your connection and try again."));
+                _busy = false; Render(ex is AccountsApi.LookupException { Failure: AccountsApi.LookupFailure.NotSignedIn } ? NeedLinkAgain : L.T("Couldn’t turn it off. Check your connection and try again."));
             }
         };
         actions.Children.Add(revoke);
@@ -383,7 +383,7 @@ internal sealed partial class CallsView : UserControl
         {
             Log.Write("Making a call link failed: " + ex.Message);
             _busy = false;
-            Render(ex is AccountsApi.LookupException { Failure: AccountsApi.Failure.NotLinked } ? NeedLinkAgain : L.T("Couldn’t make the link. Check your connection and try again."));
+            Render(ex is AccountsApi.LookupException { Failure: AccountsApi.LookupFailure.NotSignedIn } ? NeedLinkAgain : L.T("Couldn’t make the link. Check your connection and try again."));
         }
     }
 
@@ -420,6 +420,46 @@ internal sealed partial class CallsView : UserControl
         await PreJoinAsync(code);
     }
 
+    /// <summary>
+    /// Before joining, what the link is for: the kind of call and how many have joined, as the
+    /// account service reports them; then join with or without the camera, or not now.
+    /// </summary>
+    async Task PreJoinAsync(string code)
+    {
+        string? kind = null;
+        var members = 0;
+        try { (kind, members) = await CallLinks.PreviewAsync(code); }
+        catch (Exception ex) { Log.Write("Previewing a call link failed: " + ex.Message); }
+        // A code the service no longer knows, or a room that is no call link, can't be joined.
+        if (kind is null) { await Tell(L.T("This call link doesn’t work any more, or you’re offline.")); return; }
+
+        var video = kind == "video";
+        var dialog = new ContentDialog
+        {
+            XamlRoot = XamlRoot,
+            Title = video ? L.T("Video call link") : L.T("Voice call link"),
+            Content = new StackPanel
+            {
+                Spacing = 8,
+                Children =
+                {
+                    Ui.Note(L.T("Someone shared this link to talk with you on BrimeVex."), 13),
+                    Ui.Note(members == 0 ? L.T("End-to-end encrypted")
+                        : members == 1 ? L.T("End-to-end encrypted · 1 person has joined")
+                        : L.T("End-to-end encrypted · {n} people have joined", ("n", members)), 13),
+                },
+            },
+            // A video call offers the camera on or off; a voice call only joins.
+            PrimaryButtonText = video ? L.T("Join with camera") : L.T("Join call"),
+            SecondaryButtonText = video ? L.T("Join without video") : "",
+            CloseButtonText = L.T("Not now"),
+            DefaultButton = ContentDialogButton.Primary,
+        };
+        var answer = await dialog.ShowAsync();
+        if (answer == ContentDialogResult.None) return;
+        await JoinAsync(code, video && answer == ContentDialogResult.Primary);
+    }
+
     async Task JoinAsync(string code, bool videoOn)
     {
         try
@@ -441,7 +481,7 @@ internal sealed partial class CallsView : UserControl
         catch (Exception ex)
         {
             Log.Write("Joining a call link failed: " + ex.Message);
-            await Tell(ex is AccountsApi.LookupException { Failure: AccountsApi.Failure.NotLinked } ? NeedLinkAgain : L.T("Couldn’t join. The link may have been turned off or expired."));
+            await Tell(ex is AccountsApi.LookupException { Failure: AccountsApi.LookupFailure.NotSignedIn } ? NeedLinkAgain : L.T("Couldn’t join. The link may have been turned off or expired."));
         }
     }
 

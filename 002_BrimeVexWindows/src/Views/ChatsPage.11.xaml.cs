@@ -8,20 +8,6 @@ namespace BrimeVex.Windows.Views;
 
 public sealed partial class ChatsPage : Page
 {
-    private void BuildRoomsMenu()
-    {
-        var menu = new MenuFlyout();
-        void Add(string glyph, string text, Func<Task> run)
-        {
-            var item = new MenuFlyoutItem { Text = text, Icon = new FontIcon { Glyph = glyph } };
-            item.Click += async (_, _) => await run();
-            menu.Items.Add(item);
-        }
-
-        Add("\uE80E", L.T("Rooms"), () => { BeginSelect(null); return Task.CompletedTask; });
-        BtnRooms.Flyout = menu;
-    }
-
     /// <summary>Fills the list with the chats whose name matches the search box, and keeps it matching.</summary>
     private void BindChatSearch(ListView listView, TextBox search)
     {

@@ -63,8 +63,8 @@ public sealed partial class ChatsPage : Page
     // Toggle admin for a member.
     private async void MemberAdmin_Click(object sender, RoutedEventArgs e)
     {
-        var room = _room;
-        if (room is null || sender is not Button { Tag: MemberItem m })
+        var room = _open?.Room;
+        if (room is null || sender is not Button { Tag: MemberRow m })
         {
             return;
         }
@@ -77,7 +77,7 @@ public sealed partial class ChatsPage : Page
             // The member list is reloaded after a short pause so the server has time to reflect
             // the power-level change; reloading at once can still show the old role.
             await Task.Delay(600);
-            await LoadInfoExtrasAsync();
+            await LoadInfoAsync();
         }
         catch (Exception ex)
         {
@@ -89,8 +89,8 @@ public sealed partial class ChatsPage : Page
     // Remove a member — they can be added back later.
     private async void MemberRemove_Click(object sender, RoutedEventArgs e)
     {
-        var room = _room;
-        if (room is null || sender is not Button { Tag: MemberItem m })
+        var room = _open?.Room;
+        if (room is null || sender is not Button { Tag: MemberRow m })
         {
             return;
         }
@@ -108,7 +108,7 @@ public sealed partial class ChatsPage : Page
             }
             await room.KickUser(m.UserId, null);
             await Task.Delay(600);
-            await LoadInfoExtrasAsync();
+            await LoadInfoAsync();
         }
         catch (Exception ex)
         {
@@ -118,7 +118,7 @@ public sealed partial class ChatsPage : Page
     }
 
     // Writes the event to an .ics file and opens it with the default calendar app.
-    private async void AddToCalendar(EventData e, MessageRow row)
+    internal async void AddToCalendar(EventData e, MessageRow row)
     {
         try
         {
@@ -139,21 +139,6 @@ public sealed partial class ChatsPage : Page
             Log.Write("Adding to the calendar failed: " + ex.Message);
             ShowSendError(L.T("The event couldn't be added to your calendar."));
         }
-    }
-
-    // A prompt with a message body and custom wording.
-    private async Task<bool> ConfirmAsync(string title, string content, string action)
-    {
-        var dialog = new ContentDialog
-        {
-            XamlRoot = XamlRoot,
-            Title = title,
-            Content = content,
-            PrimaryButtonText = action,
-            CloseButtonText = L.T("Cancel"),
-            DefaultButton = ContentDialogButton.Close,
-        };
-        return await dialog.ShowAsync() == ContentDialogResult.Primary;
     }
 
     // A prompt whose content is real UI rather than a yes/no question.

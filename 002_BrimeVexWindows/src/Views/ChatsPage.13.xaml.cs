@@ -1,8 +1,6 @@
 using System.Collections.Concurrent;
 using System.IO;
 using System.Text;
-using BrimeVex.MatrixSdk.Models;
-using BrimeVex.Windows.Localization;
 using BrimeVex.Windows.Models;
 using BrimeVex.Windows.Services;
 using Microsoft.UI;

@@ -11,6 +11,7 @@ using Windows.Media.Playback;
 using Windows.Storage;
 using Windows.Storage.Streams;
 using Windows.System;
+using JsonValue = System.Text.Json.Nodes.JsonValue;
 
 namespace BrimeVex.Windows.Views;
 
@@ -182,7 +183,7 @@ public sealed partial class ChatsPage : Page
     }
 
     /// <summary>Saves a file, plays a voice note, and hands any other media to its default app.</summary>
-    async void OpenMedia(MessageRow row)
+    internal async void OpenMedia(MessageRow row)
     {
         // View-once media is never opened from here.
         if (row.ViewOnce) return;

@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using BrimeVex.MatrixSdk.Client;
-using BrimeVex.MatrixSdk.Crypto;
-using BrimeVex.MatrixSdk.Models;
 using BrimeVex.Windows.Models;
 using BrimeVex.Windows.Services;
 using Microsoft.UI;
@@ -18,7 +15,6 @@ using WinSize = Windows.Foundation.Size;
 using WinImage = Microsoft.UI.Xaml.Controls.Image;
 using Microsoft.UI.Xaml.Navigation;
 using Microsoft.UI.Xaml.Input;
-using Video = BrimeVex.Windows.Services.VideoThumbnails;
 
 namespace BrimeVex.Windows.Views
 {
@@ -218,101 +214,6 @@ namespace BrimeVex.Windows.Views
                 _open = null;
             }
             await App.Window.SignOutAsync();
-        }
-
-        private async Task ShowSearchAsync()
-        {
-            var open = _open;
-            if (open == null)
-            {
-                return;
-            }
-
-            var box = new TextBox { PlaceholderText = L.T("Search this chat") };
-            var note = Muted(_engine.SearchIndexOn
-                ? L.T("Type at least 2 letters. This searches the messages this computer has received or loaded.")
-                : L.T("Message search isn’t available on this computer right now: only the messages shown in this chat are searched."), 12);
-            var list = new StackPanel { Spacing = 2 };
-            var dialog = new ContentDialog
-            {
-                XamlRoot = XamlRoot,
-                Title = L.T("Search in this chat"),
-                Content = new StackPanel
-                {
-                    Spacing = 10,
-                    MinWidth = 420,
-                    Children =
-                    {
-                        box,
-                        note,
-                        new ScrollViewer { Content = list, MaxHeight = 420 }
-                    }
-                },
-                CloseButtonText = L.T("Close")
-            };
-            MessageRow? chosen = null;
-            CancellationTokenSource? cts = null;
-            box.TextChanged += async (_, _) =>
-            {
-                // Each keystroke cancels the previous search, so results from an older, slower
-                // query aren't appended after the newer ones.
-                cts?.Cancel();
-                cts = new CancellationTokenSource();
-                list.Children.Clear();
-                var text = box.Text.Trim();
-                // Queries shorter than 2 characters after trimming leave the list empty and never
-                // reach the search engine.
-                if (text.Length < 2)
-                {
-                    return;
-                }
-                var found = await _engine.SearchAsync(open, text, cts.Token);
-                // A null result is returned without showing anything, while an empty list shows
-                // the "no matches" note; the two cases are kept apart.
-                if (found == null)
-                {
-                    return;
-                }
-                if (found.Count == 0)
-                {
-                    list.Children.Add(Muted(L.T("No messages on this computer match that yet."), 12));
-                    return;
-                }
-                foreach (var row in found)
-                {
-                    var line = new Grid { Padding = new Thickness(8, 6, 8, 6), CornerRadius = new CornerRadius(10) };
-                    var stack = new StackPanel { Spacing = 2 };
-                    stack.Children.Add(new TextBlock
-                    {
-                        Text = row.Sender + "  ·  " + RelativeDate(row.Timestamp),
-                        Style = (Style)App.Current.Resources["CaptionTextBlockStyle"],
-                        Foreground = T("TextSecondary")
-                    });
-                    stack.Children.Add(new TextBlock
-                    {
-                        Text = row.Text,
-                        TextWrapping = TextWrapping.WrapWholeWords,
-                        MaxLines = 3
-                    });
-                    line.Children.Add(stack);
-                    line.Tapped += (_, _) =>
-                    {
-                        chosen = row;
-                        dialog.Hide();
-                    };
-                    list.Children.Add(line);
-                }
-            };
-            await dialog.ShowAsync();
-            // Cancels a search still running after the dialog closes so its results don't land in
-            // a discarded list.
-            cts?.Cancel();
-            // The chosen message is only focused if the same chat is still open when the dialog
-            // closes; if the user switched or signed out meanwhile, the choice is discarded.
-            if (chosen != null && ReferenceEquals(_open, open))
-            {
-                await FocusMessageAsync(open, chosen);
-            }
         }
     }
 }

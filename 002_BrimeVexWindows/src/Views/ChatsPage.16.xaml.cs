@@ -1,8 +1,4 @@
-using BrimeVex.MatrixSdk;
-using BrimeVex.Core.Services;
-using BrimeVex.Windows.Controls;
 using BrimeVex.Windows.Services;
-using BrimeVex.Windows.ViewModels;
 using Microsoft.UI.Input;
 using Microsoft.UI;
 using Microsoft.UI.Xaml;

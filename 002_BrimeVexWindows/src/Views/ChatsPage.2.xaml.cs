@@ -1,6 +1,3 @@
-using H.NotifyIcon.Core;
-using H.NotifyIcon.Interop;
-using BrimeVex.Windows.AppLogic;
 using BrimeVex.Windows.Models;
 using BrimeVex.Windows.Services;
 using Microsoft.UI.Windowing;
@@ -103,7 +100,7 @@ public sealed partial class ChatsPage : Page
     /// </summary>
     IReadOnlyList<MessageRow> SelectedRows() =>
         Messages.SelectedItems.OfType<MessageRow>()
-            .Where(r => r.Kind == MessageRow.KindContent && !r.Deleted)
+            .Where(r => r.Kind == MessageRow.Kinds.Message && !r.Deleted)
             .OrderBy(r => r.Ts)
             .ToList();
 
@@ -123,7 +120,7 @@ public sealed partial class ChatsPage : Page
                         + (mine.Count < rows.Count ? L.T(" Messages from other people stay.") : ""),
                     TextWrapping = TextWrapping.Wrap
                 },
-                L.T("Delete for everyone"), destructive: true)) return;
+                L.T("Delete for everyone"))) return;
         // Each message is deleted separately, and a failure on one doesn't stop the rest.
         foreach (var r in mine)
             try { await _open!.DeleteAsync(r); }
@@ -155,7 +152,7 @@ public sealed partial class ChatsPage : Page
             m.Click += async (_, _) => await run();
             menu.Items.Add(m);
         }
-        Item("", L.T("Search"), SearchInChatAsync);
+        Item("", L.T("Search"), () => FindInChatAsync(null));
         Item("\uE840", L.T("Pinned messages ({n})", ("n", open.Pinned.Count)), PinnedAsync);
         Item("\uE734", L.T("Starred messages"), StarredAsync);
         Item("\uE823", L.T("Disappearing messages: {timer}", ("timer", timer)), DisappearAsync);
@@ -313,7 +310,7 @@ public sealed partial class ChatsPage : Page
             line.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Auto });
             string Origin(StarredItem s)
             {
-                var (name, _) = Perf.Raw(() => _engine.RoomName(s.RoomId));
+                var name = s.RoomName;
                 var time = Format.Local((ulong)s.Ts).ToString("g");
                 return name.Length > 0 ? L.T("{name} · {t}", ("name", name), ("t", time)) : time;
             }

@@ -28,51 +28,17 @@ public sealed partial class ChatsPage : Page
 {
     // ------------------------------------------------------- Quick replies
 
-    /// <summary>Browse, send, edit, or delete quick replies. A shortcut is
+    /// <summary>Browse, add, or delete quick replies. A shortcut is
     /// what you type in the composer after a slash to pull one out.</summary>
     async Task QuickRepliesAsync()
     {
         var panel = new StackPanel { Spacing = 8, MinWidth = 380 };
         var list = new StackPanel { Spacing = 6 };
 
-        void Rebuild()
-        {
-            list.Children.Clear();
-            var entries = Quick.Entries();
-            if (entries.Count == 0)
-                list.Children.Add(UiKit.Text(L.T("No quick replies yet. Add one below."), 13, false, true, wrap: true));
-            foreach (var entry in entries)
-                list.Children.Add(new Grid
-                {
-                    ColumnDefinitions = { new ColumnDefinition { Width = new GridLength(1, GridUnitType.Star) }, new ColumnDefinition { Width = GridLength.Auto } },
-                    Children =
-                    {
-                        UiKit.Row("\uE8F2", entry.Shortcut, entry.Text.Split('\n')[0], () =>
-                        {
-                            // Send it straight to the open chat.
-                            if (_open != null) _ = SendAsync(entry.Text, null, null);
-                        }),
-                    },
-                });
-        }
-        Rebuild();
-
         var shortcut = new TextBox { PlaceholderText = L.T("Shortcut (letters and numbers)"), MaxLength = 24 };
         var text = new TextBox { PlaceholderText = L.T("Message"), AcceptsReturn = true, TextWrapping = TextWrapping.Wrap, MaxHeight = 100 };
         var save = new Button { Content = L.T("Save quick reply") };
-        save.Click += (_, _) =>
-        {
-            // Save returns false when it won't store the entry, and then nothing is cleared.
-            if (!Quick.Save(shortcut.Text, text.Text))
-            {
-                UiKit.Toast(FindVisualRoot(), L.T("Pick a shortcut and write a message."), true);
-                return;
-            }
-            // The fields are cleared only after a save succeeds, so a refused entry keeps what was
-            // typed.
-            shortcut.Text = text.Text = "";
-            Rebuild();
-        };
+        BindQuickReplies(list, shortcut, text, save);
 
         panel.Children.Add(list);
         panel.Children.Add(shortcut);
@@ -133,7 +99,7 @@ public sealed partial class ChatsPage : Page
                 var rename = new Button { Content = row.IsChannel ? L.T("Rename channel") : L.T("Rename group") };
                 rename.Click += async (_, _) => await RenameAsync(row, room);
                 var picture = new Button { Content = L.T("Change photo") };
-                picture.Click += async (_, _) => await ChangePhotoAsync(room);
+                picture.Click += async (_, _) => await UploadGroupPhotoAsync(room);
                 edit.Children.Add(rename);
                 edit.Children.Add(picture);
                 // The card list is built in order. Inserting at 0 puts the edit buttons above the
@@ -154,7 +120,7 @@ public sealed partial class ChatsPage : Page
         children.Add(DisappearingCard(room, cts.Token));
         children.Add(MuteRow(row, room));
         children.Add(UiKit.Row("\uEB9F", L.T("Media, links and docs"), null, () => ShowMedia(convo, row)));
-        children.Add(UiKit.Row("\uE74E", L.T("Export chat"), L.T("A text file of this chat"), () => _ = ExportAsync(convo, row)));
+        children.Add(UiKit.Row("\uE74E", L.T("Export chat"), L.T("A text file of this chat"), () => _ = ExportChatAsync(convo, row)));
 
         // Add people is for groups only, and only for members who may invite.
         InfoAddPeople.Visibility = group && _canInvite ? Visibility.Visible : Visibility.Collapsed;
@@ -241,37 +207,6 @@ public sealed partial class ChatsPage : Page
         {
             Log.Write("Renaming failed: " + ex.Message);
             ShowInfoError(L.T("That didn’t save. Only the group’s admins can change it."));
-        }
-    }
-
-    /// <summary>Pick a new avatar and store it in the room.</summary>
-    async Task ChangePhotoAsync(global::uniffi.matrix_sdk_ffi.Room room)
-    {
-        var hwnd = ((App)Microsoft.UI.Xaml.Application.Current).WindowHandle();
-        var picker = new FileOpenPicker { SuggestedStartLocation = PickerLocationId.PicturesLibrary };
-        picker.FileTypeFilter.Add(".jpg"); picker.FileTypeFilter.Add(".jpeg");
-        picker.FileTypeFilter.Add(".png"); picker.FileTypeFilter.Add(".webp");
-        // In a desktop app the picker has to be tied to the window before it can be shown.
-        WinRT.Interop.InitializeWithWindow.Initialize(picker, hwnd);
-        var file = await picker.PickSingleFileAsync();
-        // A null file means the user cancelled the picker.
-        if (file == null) return;
-        try
-        {
-            var bytes = await FileIO.ReadBufferAsync(file);
-            var data = new byte[bytes.Length];
-            using (var reader = global::Windows.Storage.Streams.DataReader.FromBuffer(bytes))
-                reader.ReadBytes(data);
-            // A file with no reported content type is sent as JPEG.
-            await room.UploadAvatar(file.ContentType ?? "image/jpeg", data);
-            // The local avatar cache gets the same bytes, so the new photo shows without waiting
-            // for a download.
-            if (_openRow is { } row) _avatars.Set(row.RoomId, data);
-        }
-        catch (Exception ex)
-        {
-            Log.Write("Changing the group photo failed: " + ex.Message);
-            ShowInfoError(L.T("That photo didn’t go. Check the file and that you’re an admin."));
         }
     }
 
@@ -376,9 +311,6 @@ public sealed partial class ChatsPage : Page
 
         var pending = new StackPanel { Spacing = 6 };
         var error = UiKit.Error();
-        // Setting IsOn from code also raises Toggled. While this is true, those changes are
-        // ignored instead of being sent back to the server.
-        bool loading = true;
         stack.Children.Add(toggle);
         stack.Children.Add(explain);
         stack.Children.Add(pending);
@@ -386,82 +318,7 @@ public sealed partial class ChatsPage : Page
         var card = UiKit.Card(stack);
         card.Visibility = _canEdit ? Visibility.Visible : Visibility.Collapsed;
 
-        toggle.Toggled += async (_, _) =>
-        {
-            if (loading) return;
-            UiKit.Say(error, null);
-            // Set again during the request, so a second toggle while saving is ignored.
-            loading = true;
-            try
-            {
-                var access = await new AccountsApi().SetJoinAccessAsync(row.RoomId, toggle.IsOn);
-                loading = false;
-                // The server's answer decides the final state, whatever was clicked.
-                toggle.IsOn = access == "approval";
-            }
-            catch (Exception ex)
-            {
-                Log.Write("Changing join access failed: " + ex.Message);
-                loading = false;
-                // On failure the switch goes back to where it was before the click.
-                toggle.IsOn = !toggle.IsOn;
-                UiKit.Say(error, L.T("That didn’t save. Only the group’s admins can change this."));
-            }
-        };
-
-        async Task LoadAsync()
-        {
-            try
-            {
-                var settings = await new AccountsApi().JoinSettingsAsync(row.RoomId);
-                pending.Children.Clear();
-                foreach (var user in settings.users)
-                {
-                    // Stop adding rows once the panel has moved on to another build.
-                    if (ct.IsCancellationRequested) return;
-                    var userId = user.userId;
-                    var line = new Grid { ColumnSpacing = 8, ColumnDefinitions = { new ColumnDefinition { Width = new GridLength(1, GridUnitType.Star) }, new ColumnDefinition { Width = GridLength.Auto } } };
-                    var who = UiKit.Text(userId, 13);
-                    var letIn = new Button { Content = L.T("Let in"), Style = (Style)UiKit.Res("KxPrimary", "KxPillButton") };
-                    letIn.Click += async (_, _) =>
-                    {
-                        UiKit.Say(error, null);
-                        letIn.IsEnabled = false;
-                        try
-                        {
-                            await new AccountsApi().ApproveJoinAsync(row.RoomId, userId);
-                            // Reload so the approved person drops off the waiting list.
-                            await LoadAsync();
-                            // Once approved, the room may have changed on the client, so the open
-                            // row is fetched again before the panel is rebuilt.
-                            if (_openRow == row && _engine.Client.GetRoom(row.RoomId) is { } joined) _openRow = _list.Row(joined);
-                            await BuildInfoExtrasAsync();
-                        }
-                        catch (Exception ex)
-                        {
-                            Log.Write("Approving a join failed: " + ex.Message);
-                            letIn.IsEnabled = true;
-                            UiKit.Say(error, L.T("That didn’t work. Check your connection and try again."));
-                        }
-                    };
-                    Grid.SetColumn(who, 0);
-                    Grid.SetColumn(letIn, 1);
-                    line.Children.Add(who); line.Children.Add(letIn);
-                    pending.Children.Add(line);
-                }
-                // The switch shows approval as on only when the join rule is "knockrestricted".
-                // Loading is cleared after this line so the first fill doesn't send a change.
-                toggle.IsOn = settings.joinRule == "knockrestricted";
-                loading = false;
-                // The switch stays disabled until the real setting is known, so a click can't race
-                // the first read.
-                toggle.IsEnabled = _canEdit;
-            }
-            catch (Exception ex) { Log.Write("Reading join requests failed: " + ex.Message); }
-        }
-        // Not awaited, so the card is returned and shown at once. The list and switch fill in when
-        // the read finishes.
-        _ = Task.Run(LoadAsync);
+        BindJoinRequests(row, pending, card, error, toggle, ct);
         return card;
     }
 
@@ -539,9 +396,8 @@ public sealed partial class ChatsPage : Page
         {
             button.Click += async (_, _) =>
             {
-                // A null expiry clears the mute. Both list refreshes run so the row's icon and
-                // state update.
-                try { _engine.Mutes.Set(row.RoomId, null); await room.SetUnreadFlag(false); await _list.RefreshAsync(); _list.Refresh(); }
+                // Unmuting clears the expiry. The list refresh updates the row's icon and state.
+                try { await ChatActions.SetMutedAsync(_engine, room, false, null, row.IsDirect); await room.SetUnreadFlag(false); _list.Refresh(); }
                 catch (Exception ex) { Log.Write("Unmuting failed: " + ex.Message); }
             };
         }
@@ -557,7 +413,7 @@ public sealed partial class ChatsPage : Page
                     // The expiry is now plus the chosen length. For example, 8 hours is 28,800,000
                     // ms, so a mute at 09:00 UTC ends at 17:00 UTC. A null length stores no
                     // expiry.
-                    try { _engine.Mutes.Set(row.RoomId, forMs is { } n ? DateTimeOffset.UtcNow.AddMilliseconds(n) : null); await room.SetUnreadFlag(false); await _list.RefreshAsync(); _list.Refresh(); }
+                    try { await ChatActions.SetMutedAsync(_engine, room, true, forMs, row.IsDirect); await room.SetUnreadFlag(false); _list.Refresh(); }
                     catch (Exception ex) { Log.Write("Muting failed: " + ex.Message); }
                 };
                 menu.Items.Add(item);
@@ -579,7 +435,7 @@ public sealed partial class ChatsPage : Page
         {
             CloseOverlay();
             // The new members appear asynchronously; re-read them.
-            LoadInfoExtrasAsync();
+            LoadInfoAsync();
         };
         OverlayHost.Children.Add(panel);
         OverlayHost.Visibility = Visibility.Visible;

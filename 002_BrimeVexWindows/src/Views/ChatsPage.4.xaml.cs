@@ -111,6 +111,9 @@ public sealed partial class ChatsPage : Page
     List<MyBusiness> _myBusinesses = new();
     List<MemberRow> _members = new();
 
+    /// <summary>The page on screen, for the message parts and other views that act through it.</summary>
+    internal static ChatsPage? Current { get; private set; }
+
     public ChatsPage()
     {
         InitializeComponent();
@@ -124,6 +127,7 @@ public sealed partial class ChatsPage : Page
         // OpenAsync checks this flag after each await so that a chat still loading doesn't attach
         // to a page that has been left.
         _left = true;
+        if (Current == this) Current = null;
         if (_wallpaperChanged is not null)
             Wallpapers.Changed -= _wallpaperChanged;
         if (_appWindowChanged is not null && App.Window is { } window)
@@ -143,47 +147,44 @@ public sealed partial class ChatsPage : Page
         if (open is not null) _ = open.DisposeAsync().AsTask();
     }
 
-    protected override async void OnNavigatedTo(Microsoft.UI.Xaml.Navigation.NavigationEventArgs e)
+    protected override void OnNavigatedTo(Microsoft.UI.Xaml.Navigation.NavigationEventArgs e)
     {
+        Current = this;
+        _engine = App.Window.Engine!;
         ResetExtras();
         ShowSection(false);
-        BuildRail();
         // Without a signed-in engine the page shows only the rail and settings, and no list is
         // attached.
         if (_engine is null) return;
-        var dataPath = MainWindow.BuildDataPath(_engine.UserId);
-        var provider = new RoomAvatarProvider(Api.Media);
-        _privacy = new AccountPrivacy(dataPath);
-        _list = new ChatList(_engine, DispatcherQueue, dataPath, provider, _privacy);
-        _list.DataChanged += () =>
+        _privacy = _engine.Privacy;
+        _list = new ChatList(_engine, DispatcherQueue);
+        _messageSearch = new MessageSearch(_engine);
+        _list.Refreshed += () =>
         {
             RefreshShown();
             UpdateFriendUi();
-            RefreshBusinessInfo();
+            UpdateBusinessInfo();
         };
         ChatListView.ItemsSource = _shown;
         StartWithWindowsToggle.IsOn = StartWithWindows.IsOn;
         // Wallpaper changes can arrive off the UI thread, so the rebuild is queued onto the
         // dispatcher.
-        _wallpaperChanged = () => DispatcherQueue.TryEnqueue(() => { BuildRail(); ApplyWallpaper(); });
+        _wallpaperChanged = () => DispatcherQueue.TryEnqueue(ApplyWallpaper);
         Wallpapers.Changed += _wallpaperChanged;
-        HookWindow();
-        try { await _list.AttachAsync(); }
-        catch (Exception ex)
-        {
-            Log.Write($"Chat list failed to load: {ex}");
-            SubText.Text = L.T("Couldn't load your chats");
-        }
-        _ = LoadMyBusinessesAsync();
         _friends = new FriendList(_engine);
-        _friends.Changed += () => DispatcherQueue.TryEnqueue(() =>
-        {
-            UpdateFriendUi();
-            if (FriendsRail.IsChecked == true && _overlayView is FriendsView fv) fv.Refresh();
-        });
-        _engine.PresenceChanged += _ => DispatcherQueue.TryEnqueue(RefreshPresenceLine);
+        _friends.Changed += RefreshIncoming;
+        _list.Friends = _friends;
+        _list.Watching = ActiveConversationId;
+        _list.IncomingCall += RingCall;
+        _list.LockedChanged += UpdateLockedEntry;
+        _engine.SyncStateChanged += OnSyncState;
+        _engine.WatchDeviceConfirmed(RefreshVerificationBanner);
+        RefreshVerificationBanner();
+        InitList();
+        InitSupport();
+        // Starts the chat list.
+        WireThemeReactive();
         _friends.LoadAsync();
-        _friends.ListenAsync();
     }
 
     void Search_TextChanged(AutoSuggestBox sender, AutoSuggestBoxTextChangedEventArgs args)
@@ -194,21 +195,7 @@ public sealed partial class ChatsPage : Page
 
     void ApplySearch() => RefreshShown();
 
-    async void LockedEntry_Click(object sender, RoutedEventArgs e)
-    {
-        var row = _openRow;
-        if (row is null) return;
-        // The selection is cleared so that selecting the row again after unlocking raises a fresh
-        // selection change. Any pending jump to a message is also dropped.
-        row.FastUnlock(); _pendingFocus = null; ChatListView.SelectedItem = null;
-        // Without the fast unlock the locked screen is shown instead of the unlock prompt.
-        if (!BackupLockSt.UseFast) { ShowLocked(row); return; }
-        switch (await BackupLock.RequestAsync(Content.XamlRoot))
-        {
-            case BackupLockResult.Unlocked: ChatListView.SelectedItem = row; await OpenAsync(row); break;
-            case BackupLockResult.PassphraseRequired: await TellAsync(L.T("Not available on this device yet"), L.T("Open BrimeVex on your phone to read this chat.")); break;
-        }
-    }
+    void LockedEntry_Click(object sender, RoutedEventArgs e) => ToggleLockedChats();
 
     // ----- Rail -----
 
@@ -285,7 +272,7 @@ public sealed partial class ChatsPage : Page
 
     async Task ShowAccountAsync()
     {
-        MirrorIdentity();
+        ShowIdentity();
         try
         {
             var me = await new AccountsApi().MeAsync();
@@ -306,7 +293,7 @@ public sealed partial class ChatsPage : Page
             // A name already read earlier is kept; only a missing one becomes the placeholder.
             _accountName ??= L.T("Your account");
         }
-        MirrorIdentity();
+        ShowIdentity();
     }
 
     void Backgrounds_Click(object sender, RoutedEventArgs e)
@@ -522,7 +509,7 @@ public sealed partial class ChatsPage : Page
         };
         _open = conversation;
         _openRow = row;
-        CancelContext(restoreFocus: true);
+        CancelContext(false);
         ResetExtras();
         InfoPane.Visibility = Visibility.Collapsed;
         NotFriendError.Visibility = Visibility.Collapsed;
@@ -577,7 +564,7 @@ public sealed partial class ChatsPage : Page
         {
             _pendingFocus = null;
             if (target.Room == row.RoomId && ReferenceEquals(_open, conversation))
-                await FocusMessageAsync(conversation, target.Event);
+                await FocusMessageAsync(conversation, target.Id);
         }
         else if (ReferenceEquals(_open, conversation) && conversation.CanPost)
             Composer.Focus(FocusState.Programmatic);
@@ -635,24 +622,11 @@ public sealed partial class ChatsPage : Page
         }
     }
 
-    async void SignOut_Click(object sender, RoutedEventArgs e)
-    {
-        // Sign out of this device while leaving the Matrix session and its history
-        // intact, instead of the irreversible device logout that dropped the user
-        // into a recovery/verification screen on the way back in.
-        if (_open is not null) await _open.DisposeAsync();
-        _open = null;
-        _list?.Detach();
-        _friends?.Detach();
-        _engine?.Detach();
-        CloseOverlay();
-        Session.SignOut();
-        Frame.Navigate(typeof(LoginPage));
-    }
+    void SignOut_Click(object sender, RoutedEventArgs e) => OnSignOutAsync();
 
     /// <summary>A chat with a friend — not your own Notes, not a group. The only
     /// chat that can be refused.</summary>
-    (string Id, string Name)? OpenDirect
+    (string UserId, string Name)? OpenDirect
         => _openRow is { IsDirect: true, IsInvite: false } row && row.DirectUserId is { } id
             ? (id, row.Name) : null;
 
@@ -672,7 +646,7 @@ public sealed partial class ChatsPage : Page
         // check that returns null shows no bar. There must also be at least one message, and none
         // of them sent by the viewer.
         show = _open is { } conversation && OpenDirect is { } open
-            && _friends!.IsFriend(open.Id) == false
+            && _friends!.IsFriend(open.UserId) == false
             && conversation.Rows.Any(r => r.Kind == MessageRow.Kinds.Message)
             && !conversation.Rows.Any(r => r.Kind == MessageRow.Kinds.Message && r.IsOwn);
         if (show) NotFriendText.Text = L.T("{name} isn’t in your friends. Be careful with messages from people you don’t know.", ("name", OpenDirect!.Value.Name));

@@ -1,9 +1,7 @@
 using System.Net.Http;
 using Microsoft.UI.Dispatching;
 using BrimeVex.Windows.Models;
-using BrimeVex.Windows.Native;
 using BrimeVex.Windows.Services;
-using BrimeVex.Windows.Styles;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Windows.Storage.Pickers;
@@ -65,14 +63,14 @@ public sealed partial class ChatsPage : Page
         UpdateBusinessInfo();
         // Both loads are started without awaiting so the pane paints at once with what is already
         // known.
-        _ = LoadInfoExtrasAsync();
+        _ = LoadInfoAsync();
         _ = BuildInfoExtrasAsync();
     }
 
     private void CloseInfo_Click(object sender, RoutedEventArgs e)
     {
         InfoPane.Visibility = Visibility.Collapsed;
-        // Stops pending about and mutuals lookups from refilling a pane that has been closed.
+        // Stops the pending cards from filling a pane that has been closed.
         _infoCts?.Cancel();
     }
 
@@ -248,42 +246,6 @@ public sealed partial class ChatsPage : Page
             b.IsEnabled = true;
             await TellAsync(L.T("Couldn’t add them to your friends"), L.T("Please try again."));
         }
-    }
-
-    /// <summary>
-    /// About and the mutual friends, which are the slow parts. Both fetched while the rows keep
-    /// their first paint, and only plugged in once the conversation is still the one open: names
-    /// arriving late are the point, a pane snatched out from under you isn't.
-    /// </summary>
-    private async Task LoadInfoExtrasAsync()
-    {
-        // Cancelling the earlier load first means at most one load can still plug in results; the
-        // older one's check fails as soon as this starts.
-        _infoCts?.Cancel();
-        var cts = _infoCts = new CancellationTokenSource();
-        var target = OpenDirect;
-        // Results are used only while this load is current, the same person is still open and the
-        // pane is visible; comparing ids, not rows, lets a refreshed row for the same contact
-        // still count.
-        var is_open = () => !cts.IsCancellationRequested
-            && OpenDirect?.UserId == target?.UserId && InfoPane.Visibility == Visibility.Visible;
-
-        // Groups have no about text, so any left from a direct chat is cleared here rather than
-        // shown under a group.
-        if (target is not { } who) { _aboutFor = _about = null; return; }
-        ShowFriendNote(who.UserId);
-        var profile = await _engine.Client.Profiles.GetProfileAsync(who.UserId);
-        if (is_open())
-        {
-            // About is stored with the id it belongs to, so FillInfo shows it only for that person
-            // even if the pane is refilled after switching.
-            _aboutFor = who.UserId;
-            _about = string.IsNullOrWhiteSpace(profile.About) ? null : profile.About;
-            FillInfo();
-        }
-
-        var mutuals = await _engine.Client.Profiles.GetMutualsWith(who.UserId);
-        if (is_open()) ShowMutuals(mutuals.Select(m => m.UserId));
     }
 
     /// <summary>The add-friend button shows only for others who aren't your friends yet.</summary>

@@ -1,6 +1,4 @@
 using BrimeVex.Windows.Services;
-using BrimeVex.Windows.ViewModels;
-using BrimeVex.Windows.Native;
 using Microsoft.UI;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
@@ -14,10 +12,10 @@ namespace BrimeVex.Windows.Views;
 public sealed partial class ChatsPage : Page
 {
     /// <summary>
-    /// The Seconds values are milliseconds, not seconds: 86400000 is 24 × 3600 × 1000. A null value
-    /// means disappearing messages are off.
+    /// The values are milliseconds: 86400000 is 24 × 3600 × 1000. A null value means disappearing
+    /// messages are off.
     /// </summary>
-    static readonly (string Label, long? Seconds)[] DisappearOptions =
+    static readonly (string Label, long? Ms)[] DisappearOptions =
     [
         (L.T("Off"), null),
         (L.T("24 hours"), 86400000L),
@@ -58,7 +56,7 @@ public sealed partial class ChatsPage : Page
 
     void RingCall(string roomId, string name, bool direct, bool video)
         => IncomingCallWindow.Ring(roomId, name, video,
-            onAccept: () => StartCall(roomId, name, direct, initialMicOn: !video, asAnswer: true),
+            onAnswer: () => _ = CallWindow.StartAsync(_engine, _list!.Room(roomId), name, direct, !video, true),
             onDecline: ()
             =>
             {

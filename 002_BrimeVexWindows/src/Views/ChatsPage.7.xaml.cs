@@ -36,22 +36,23 @@ public sealed partial class ChatsPage : Page
     {
         // On reactivation the wallpaper is redrawn, and the info pane is refilled only while it is
         // visible.
-        SettingsStore.ReactivatedHandlers.Add(() => DispatcherQueue.TryEnqueue(() =>
+        App.Window.Activated += (_, _) => DispatcherQueue.TryEnqueue(() =>
         {
             ApplyWallpaper();
             if (InfoPane.Visibility == Visibility.Visible) FillInfo();
-        }));
+        });
         LayoutRoot.ActualThemeChanged += (s, e) => ApplyWallpaper();
-        AppWindow.Changed += (w, args) =>
+        _appWindowChanged = (w, args) =>
         {
             if (args.DidVisibilityChange || args.DidPresenterChange) ApplyWallpaper();
         };
+        App.Window.AppWindow.Changed += _appWindowChanged;
 
         _list.Rows.CollectionChanged += (s, e) =>
             NoChats.Visibility = _list.Rows.Count == 0 ? Visibility.Visible : Visibility.Collapsed;
         // Rows may already be filled before the CollectionChanged handler can fire, so the hint is
         // recomputed once the refresh task ends.
-        _ = RefreshAsync().ContinueWith(
+        _ = _list.StartAsync().ContinueWith(
             _ => DispatcherQueue.TryEnqueue(() => NoChats.Visibility = _list.Rows.Count == 0 ? Visibility.Visible : Visibility.Collapsed),
             TaskScheduler.Current);
     }

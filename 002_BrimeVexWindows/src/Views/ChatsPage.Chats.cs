@@ -1,9 +1,9 @@
-using BrimeVex.MatrixSdk;
 using BrimeVex.Windows.Models;
 using BrimeVex.Windows.Services;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Automation;
 using Microsoft.UI.Xaml.Controls;
+using Microsoft.UI.Xaml.Controls.Primitives;
 using Microsoft.UI.Xaml.Input;
 using Microsoft.UI.Xaml.Media;
 using Windows.Foundation;
@@ -125,7 +125,7 @@ public sealed partial class ChatsPage
     {
         var q = Search.Text.Trim();
         if (_showLocked)                           // locked chats owns the list, and they can't be found by name
-            return _list.LockedRows.Where(r => !Filter.Filtered(r, _filter)).ToList();
+            return _list.LockedRows.ToList();
         var rows = _list.Rows;
         // Search spans every row, archived and invites included, and ignores the filter tab.
         if (q.Length > 0) return rows.Where(r => r.Name.Contains(q, StringComparison.OrdinalIgnoreCase)
@@ -138,9 +138,9 @@ public sealed partial class ChatsPage
             "unread" => rows.Where(r => r.IsUnread && !r.Archived || r.IsInvite).ToList(),
             "groups" => normal.Where(r => !r.IsDirect),
             "direct" => normal.Where(r => r.IsDirect),
-            "fav" => normal.Where(r => data.IsFavorite(r.RoomId)),
+            "fav" => normal.Where(r => data.Favorites.Contains(r.RoomId)),
             _ when _filter.StartsWith("list:") && data.Lists.FirstOrDefault(l => "list:" + l.Id == _filter) is { } list =>
-                normal.Where(r => data.IsInList(list, r.RoomId)),
+                normal.Where(r => list.Rooms.Contains(r.RoomId)),
             _ => normal
         };
         // Invites lead the list only under "all" and "unread"; Distinct drops the duplicates that
@@ -193,7 +193,8 @@ public sealed partial class ChatsPage
         // Invites have no row menu, and the event stays unhandled for them.
         if ((e.OriginalSource as FrameworkElement)?.DataContext is not ChatRow row || row.IsInvite) return;
         e.Handled = true;
-        var menu = BuildRowMenu(row);
+        var menu = new MenuFlyout();
+        FillChatMenu(menu, _list.Room(row.RoomId), row, row.IsUnread);
         // Pointer requests open the menu at the pointer; keyboard requests, which have no
         // position, anchor it to the focused element.
         if (e.TryGetPosition(ChatListView, out var p)) menu.ShowAt(ChatListView, new FlyoutShowOptions { Position = p });

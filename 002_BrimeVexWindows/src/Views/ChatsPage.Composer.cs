@@ -1,12 +1,7 @@
 using System.Globalization;
 using BrimeVex.Windows;
 using BrimeVex.Windows.Models;
-using BrimeVex.Windows.Platform;
-using BrimeVex.MatrixSdk;
-using BrimeVex.Windows.Resources;
 using BrimeVex.Windows.Services;
-using BrimeVex.Windows.Services.Rendering;
-using BrimeVex.Windows.ViewModels;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Controls.Primitives;
@@ -57,7 +52,7 @@ public sealed partial class ChatsPage : Page
         if (_open is null) return;
         if (!await AskAsync(L.T("End this poll?"),
                 new TextBlock { Text = L.T("No one can vote after it ends. The results stay."), TextWrapping = TextWrapping.Wrap },
-                L.T("End poll"), destructive: true)) return;
+                L.T("End poll"))) return;
         try
         {
             await _open.EndPollAsync(row);
@@ -95,7 +90,7 @@ public sealed partial class ChatsPage : Page
         if (_open is null) return;
         if (!await AskAsync(L.T("Cancel this event?"),
                 new TextBlock { Text = L.T("It stays in the chat marked as canceled."), TextWrapping = TextWrapping.Wrap },
-                L.T("Cancel event"), destructive: true)) return;
+                L.T("Cancel event"))) return;
         try
         {
             await _open.CancelEventAsync(row);
@@ -123,7 +118,7 @@ public sealed partial class ChatsPage : Page
             menu.Items.Add(item);
         }
 
-        Add("\uE722", L.T("Photo, video or file"), PickFilesAsync);
+        Add("\uE722", L.T("Photo, video or file"), PickAndAttachAsync);
         Add("\uE8FD", L.T("Poll"), NewPollAsync);
         Add("\uE787", L.T("Event"), NewEventAsync);
         Add("\uE81D", L.T("Location"), NewLocationAsync);
@@ -455,8 +450,8 @@ public sealed partial class ChatsPage : Page
             holder.Children.Add(key switch
             {
                 "emoji" => EmojiPanel(),
-                "gifs" => GifPanel(),
-                _ => StickerPanel()
+                "gifs" => GifPanel(false),
+                _ => GifPanel(true)
             });
         }
 

@@ -1,10 +1,8 @@
 using System;
 using System.Linq;
 using Windows.Storage.Pickers;
-using BrimeVex.MatrixSdk;
 using BrimeVex.Windows.Models;
 using BrimeVex.Windows.Services;
-using BrimeVex.Windows.ViewModels;
 using Microsoft.UI.Input;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
@@ -26,20 +24,19 @@ public sealed partial class ChatsPage
         // can never be removed, whatever your level.
         var kick = !m.IsCreator && _myLevel > m.Level;
         var menu = new MenuFlyout();
-        Item(L.T("Message {name}", ("name", m.Name)), "\uE8BD", () => MessageMemberAsync(m));
+        Item(L.T("Message {name}", ("name", m.Name)), "\uE8BD", () => OpenDirectChatAsync(m));
         if (_friends.IsFriend(m.UserId) == false)
-            Item(L.T("Add to friends"), "\uE8FA", () => _ = _friends.AddAsync(m.UserId, m.Name));
+            Item(L.T("Add to friends"), "\uE8FA", () => AddFriendAsync(m));
         // Admin toggling applies to joined members of a group only: either you outrank them, or
         // you are at level 100 or above and they are not admin yet.
         if (!row.IsDirect && _canAdmin && !m.Invited && (kick || (!m.IsAdmin && _myLevel >= 100)))
             Item(m.IsAdmin ? L.T("Remove as admin") : L.T("Make group admin"), "\uEA18",
-                 () => _ = room.SetAdminAsync(m.UserId, !m.IsAdmin));
+                 () => { MemberAdmin_Click(fe, e); return Task.CompletedTask; });
         // Kicking reuses the same rank rule, so an invited member's "cancel invitation" is offered
         // only to those who outrank them.
         if (!row.IsDirect && _canKick && kick)
             Item(m.Invited ? L.T("Cancel the invitation") : L.T("Remove from group"), "\uE74D",
-                 () => Confirm(m.Invited ? "Cancel the invitation to {name}?" : "Remove {name} from this group?",
-                               () => _ = room.RemoveMemberAsync(m.UserId)), danger: true);
+                 () => { MemberRemove_Click(fe, e); return Task.CompletedTask; }, danger: true);
         menu.ShowAt(fe);
         // The explicit return marks where the method ends; the local function below is only a
         // helper.
@@ -47,10 +44,7 @@ public sealed partial class ChatsPage
 
         void Item(string text, string glyph, Func<Task> run, bool danger = false)
         {
-            // Click is wired on the item just added at the end of the list, so each handler runs
-            // its own action; the returned task is started inside ManagerActions.RunAsync.
-            menu.Items.Add(new MenuFlyoutItem { Text = text, Icon = new FontIcon { Glyph = glyph, FontSize = 13 } });
-            ((MenuFlyoutItem)menu.Items[^1]).Click += (_, _) => ManagerActions.RunAsync(() => run());
+            AddMemberItem(menu, text, glyph, run, danger);
         }
     }
 

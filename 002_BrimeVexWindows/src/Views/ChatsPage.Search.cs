@@ -23,7 +23,7 @@ public sealed partial class ChatsPage
             await Task.Delay(300, cts.Token);
             // Invites are left out, so a hit can only come from a chat the user has joined.
             var rooms = _list.Rows.Where(r => !r.IsInvite).Select(r => r.RoomId).ToHashSet();
-            var hits = await Finder.RunAsync(q, rooms, token: cts.Token);
+            var hits = await _messageSearch.RunAsync(q, rooms, null, cts.Token);
             // A query overtaken while the finder ran must not overwrite the panel the newer query
             // owns.
             if (!cts.IsCancellationRequested) FillHits(q, hits);
@@ -36,6 +36,19 @@ public sealed partial class ChatsPage
             // failure.
             if (!cts.IsCancellationRequested) FillHits(q, []);
         }
+    }
+
+    /// <summary>Runs the message search for what the search box holds, or puts the chat list
+    /// back when it is empty or the locked chats own the list.</summary>
+    void StartMessageSearch()
+    {
+        _searchCts?.Cancel();
+        var q = Search.Text.Trim();
+        if (q.Length == 0 || _showLocked) { HideHits(); return; }
+        _searchCts = new CancellationTokenSource();
+        EnsureHitsPane();
+        FillHits(q, null);
+        _ = FindMessagesAsync(q, _searchCts);
     }
 
     void EnsureHitsPane()
@@ -109,7 +122,7 @@ public sealed partial class ChatsPage
 
     static TextBlock SectionTitle(string text)
     {
-        var t = UiKit.Text(text, 12, bold: true, muted: true, uppercase: true);
+        var t = UiKit.Text(text.ToUpper(), 12, bold: true, secondary: true);
         t.Margin = new Thickness(8, 8, 0, 4);
         return t;
     }
@@ -131,7 +144,7 @@ public sealed partial class ChatsPage
         var who = h.IsOwn ? L.T("You") : h.SenderName;
         var from = chatName is null ? who : $"{chatName}  ·  {who}";
         var p = new StackPanel { Spacing = 2 };
-        p.Children.Add(UiKit.Text($"{from}  ·  {Format.Local(h.Ts):g}", 12, bold: true, muted: true));
+        p.Children.Add(UiKit.Text($"{from}  ·  {Format.Local((ulong)h.Ts):g}", 12, bold: true, secondary: true));
         p.Children.Add(new TextBlock { Text = Snippet(h.Text, q), FontSize = 14,
             TextWrapping = TextWrapping.Wrap, MaxLines = 3, TextTrimming = TextTrimming.CharacterEllipsis,
             Foreground = UiKit.Brush("KxText") });

@@ -3,16 +3,11 @@ using Microsoft.UI.Xaml.Controls;
 using uniffi.matrix_sdk_ffi;
 using BrimeVex.Windows.Models;
 using BrimeVex.Windows.Services;
-using BrimeVex.Windows.Views.Settings;
 
 namespace BrimeVex.Windows.Views;
 
 public sealed partial class ChatsPage
 {
-    Business _biz;
-    // The businesses of yours.
-    List<Card> _myBusinesses = [];
-
     void InitSettings()
     {
         // Applies everywhere on this computer, like the setting says.
@@ -35,15 +30,15 @@ public sealed partial class ChatsPage
         var c = SettingsExtras.Children;
         c.Clear();
         c.Add(UiKit.Row("\uE77B", L.T("Profile"), L.T("Name, About, username and photo"),
-            () => ShowSettingsPage(new ProfileView(_engine)), chevron: false));
+            () => ShowSettingsPage(new ProfileView(_engine))));
         c.Add(UiKit.Row("\uE8BD", L.T("Chats"), L.T("Font size"),
-            () => ShowSettingsPage(new ChatSettingsView()), chevron: false));
+            () => ShowSettingsPage(new ChatSettingsView())));
         c.Add(UiKit.Row("\uE945", L.T("Quick replies"), L.T("Saved answers: type / in a chat to use one"),
-            () => ShowSettingsPage(new QuickRepliesView(Quick)), chevron: false));
+            () => ShowSettingsPage(new QuickRepliesView(Quick))));
         c.Add(UiKit.Row("\uEDA2", L.T("Storage and data"), L.T("Space used on this computer"),
-            () => ShowSettingsPage(new StorageView()), chevron: false));
+            () => ShowSettingsPage(new StorageView())));
         c.Add(UiKit.Row("\uE772", L.T("Signed-in devices"), L.T("Devices with your chats, and signing them out"),
-            () => ShowSettingsPage(new DevicesView(_engine)), chevron: false));
+            () => ShowSettingsPage(new DevicesView(_engine))));
     }
 
     /// <summary>A sidebar page over the chat, closing back to wherever Settings was.</summary>
@@ -82,7 +77,7 @@ public sealed partial class ChatsPage
             using var timeline = await room.Timeline();
             await timeline.Send(MatrixSdkFfiMethods.MessageEventContentFromMarkdown(text));
             // Follows the privacy setting: a public receipt only when read receipts are on.
-            await timeline.MarkAsRead(_privacy.ReadReceiptsOn ? ReceiptType.READ : ReceiptType.READ_PRIVATE);
+            await timeline.MarkAsRead(_privacy.ReadReceiptsOn ? ReceiptType.Read : ReceiptType.ReadPrivate);
         };
         // Quick answers show only for an empty composer in a chat that wants them; typing hides
         // them.
@@ -149,7 +144,7 @@ public sealed partial class ChatsPage
     }
 
     /// <summary>A sidebar-styled row for a Settings button: icon, title, a chevron.</summary>
-    Button SettingsEntry(string glyph, string title, string sub, Action click)
+    Button SettingsEntry(string glyph, string title, string sub, System.Action click)
     {
         var grid = new Grid { ColumnSpacing = 12 };
         grid.ColumnDefinitions.Add(new() { Width = GridLength.Auto });

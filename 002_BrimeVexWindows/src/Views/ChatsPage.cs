@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using System.Net.Http;
-using BrimeVex.MatrixSdk;
 using BrimeVex.Windows.Models;
 using BrimeVex.Windows.Services;
 using Microsoft.UI.Windowing;
@@ -134,7 +133,7 @@ public sealed partial class ChatsPage : Page
         page.Closed += () =>
         {
             if (back is not null) back();
-            else SetPane(ChatsPane);
+            else ShowSection(false);
         };
         ShowOverlay(page);
     }

@@ -1,8 +1,6 @@
 using System.Runtime.CompilerServices;
 using System.Text.Json;
 using System.Text.Json.Nodes;
-using H.NotifyIcon.EfficiencyMode;
-using BrimeVex.MatrixSdk;
 using BrimeVex.Windows;
 using BrimeVex.Windows.Models;
 using BrimeVex.Windows.Services;
@@ -23,101 +21,6 @@ namespace BrimeVex.Windows.Views;
 
 public sealed partial class ChatsPage : Page
 {
-    private UIElement GifPanel(bool stickers)
-    {
-        var stack = new Grid { RowSpacing = 6 };
-        stack.RowDefinitions.Add(new RowDefinition { Height = GridLength.Auto });
-        stack.RowDefinitions.Add(new RowDefinition { Height = new GridLength(1, GridUnitType.Star) });
-        var bar = new Grid { ColumnSpacing = 8 };
-        bar.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(1, GridUnitType.Star) });
-        bar.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Auto });
-        var search = new TextBox { PlaceholderText = stickers ? L.T("Search stickers") : L.T("Search GIFs") };
-        var credit = new Border {
-            Background = new SolidColorBrush(global::Windows.UI.Color.FromArgb(0xE6, 0xFF, 0xFF, 0xFF)),
-            CornerRadius = new CornerRadius(4), Padding = new Thickness(6, 3, 6, 3),
-            Child = new Image {
-                Source = new BitmapImage(new Uri("ms-appx:///Assets/giphy/powered-by-giphy.png")),
-                Height = 12,
-            },
-        };
-        AutomationProperties.SetName(credit.Child, L.T("Powered by GIPHY"));
-        Grid.SetColumn(credit, 1);
-        bar.Children.Add(search); bar.Children.Add(credit);
-        GridView results = new GridView { SelectionMode = ListViewSelectionMode.None, IsItemClickEnabled = true };
-        var note = Muted("", 12);
-        note.Margin = new Thickness(4, 40, 4, 0);
-        var input = new Grid();
-        input.Children.Add(results);
-        input.Children.Add(note);
-        Grid.SetRow(input, 1);
-        stack.Children.Add(bar);
-        stack.Children.Add(input);
-        System.Threading.CancellationTokenSource? debounce = null;
-
-        void Fill(string q)
-        {
-            if (string.IsNullOrEmpty(q)) FillTrending(results, note);
-            else if (stickers) FillStickers(q, results, note);
-            else FillGifs(q, results, note);
-        }
-
-        search.TextChanged += (_, _) =>
-        {
-            debounce?.Cancel();
-            var q = search.Text.Trim();
-            // An empty query shows trending at once, without waiting out the debounce; the earlier
-            // pending search was already cancelled above, so it cannot overwrite this.
-            if (string.IsNullOrEmpty(q)) { FillTrending(results, note); return; }
-            debounce = new System.Threading.CancellationTokenSource();
-            var tok = debounce.Token;
-            // The 350 ms delay debounces typing: each keystroke cancels the previous token, so
-            // only the last query pauses long enough to reach Fill, and the continuation runs on
-            // the UI thread because it touches the GridView.
-            _ = Task.Delay(350, tok).ContinueWith(_ =>
-            {
-                // Cancel can land after Delay completes but before this continuation runs, so the
-                // token is checked again here rather than relying on the delay throwing.
-                if (!tok.IsCancellationRequested)
-                    Fill(q);
-            }, TaskScheduler.FromCurrentSynchronizationContext());
-        };
-        results.ItemClick += (_, e) =>
-        {
-            if (e.ClickedItem is not string mediaId) return;
-            if (stickers)
-                _ = SendStickerIdAsync(mediaId);
-            else
-                _ = SendGifIdAsync(mediaId);
-            bar.Visibility = Visibility.Collapsed;
-            stack.Visibility = Visibility.Collapsed;
-            Composer.Focus(FocusState.Programmatic);
-        };
-        Fill("");
-
-        return stack;
-    }
-
-    private async Task FillTileAsync(Image tile, Gif g, SemaphoreSlim gate, Func<bool> current)
-    {
-        // The semaphore caps how many previews decode at once; Release sits in finally so a failed
-        // fetch never leaks a slot.
-        await gate.WaitAsync();
-        try
-        {
-            // current() is checked before and after each await because the tile may have been
-            // recycled for another result, and a late image must not land on it.
-            if (!current()) return;
-            var png = await _gifs.ImageAsync(g.Preview, true, asThumb: false, frames: 1);
-            if (png is null || !current()) return;
-            using var ms = new MemoryStream(png);
-            var bmp = new BitmapImage();
-            await bmp.SetSourceAsync(ms.AsRandomAccessStream());
-            if (current()) tile.Source = bmp;
-        }
-        catch { }
-        finally { gate.Release(); }
-    }
-
     private async void Mic_Click(object sender, RoutedEventArgs e)
     {
         if (_open is not { CanPost: true }) return;
@@ -127,73 +30,6 @@ public sealed partial class ChatsPage : Page
 
     private async void RecordCancel_Click(object sender, RoutedEventArgs e) => await StopRecordingAsync(send: false);
 
-    private async Task StartRecordingAsync()
-    {
-        try
-        {
-            var mic = global::Windows.Media.Devices.MediaDevice.GetDefaultAudioCaptureId(
-                global::Windows.Media.Devices.AudioDeviceRole.Default);
-            _recorder = new global::Windows.Media.Capture.MediaCapture();
-            await _recorder.InitializeAsync(new global::Windows.Media.Capture.MediaCaptureInitializationSettings
-            {
-                StreamingCaptureMode = global::Windows.Media.Capture.StreamingCaptureMode.Audio,
-                AudioDeviceId = mic,
-            });
-            MediaEncodingProfile = global::Windows.Media.MediaProperties.MediaEncodingProfile
-                .CreateM4a(global::Windows.Media.MediaProperties.AudioEncodingQuality.Medium);
-            StorageFile = await global::Windows.Storage.ApplicationData.Current.TemporaryFolder
-                .CreateFileAsync("voice.m4a", global::Windows.Storage.CreationCollisionOption.ReplaceExisting);
-            RecordDirty = DateTime.UtcNow;
-
-            await RecordStart();
-            ComposerStack.Visibility = Visibility.Collapsed;
-            RecordBar.Visibility = Visibility.Visible;
-            RecordText.Text = L.T("Recording…");
-            _recordStarted = DateTimeOffset.UtcNow;
-            _recordTimer = DateTimeOffset.UtcNow;
-            AutomationProperties.SetName(Record, L.T("Stop recording"));
-        }
-        catch (Exception ex)
-        {
-            Log.Write("Recording failed: " + ex.Message);
-            // On any failure during setup the half-made capture is disposed and the fields reset,
-            // so the next Mic click starts fresh instead of trying to stop.
-            _recorder?.Dispose();
-            _recorder = null;
-            StorageFile = null;
-        }
-    }
-
-    private async Task StopRecordingAsync(bool send)
-    {
-        if (_recorder is null) return;
-        var recorder = _recorder;
-        var file = StorageFile;
-        // The duration is taken before any awaits so the stop handling does not count towards the
-        // recorded length.
-        long ms = (long)(DateTimeOffset.UtcNow - _recordStarted).TotalMilliseconds;
-        // The recorder field is cleared before awaiting RecordStop, so a second click during the
-        // stop sees null and returns instead of stopping twice.
-        _recorder = null;
-        _recordTimer = null;
-        ComposerStack.Visibility = Visibility.Visible;
-        RecordBar.Visibility = Visibility.Collapsed;
-        AutomationProperties.SetName(Record, L.T("Record a voice message"));
-        try
-        {
-            await RecordStop();
-            recorder.Dispose();
-        }
-        catch { }
-        // A cancelled recording deletes its temp file; when no file exists there is nothing to
-        // clean up.
-        if (!send || file is null) { if (file is not null) await file.DeleteAsync(); return; }
-        // Recordings under one second are dropped without sending.
-        if (ms < 1_000) return;
-        if (_open is not { CanPost: true }) return;
-
-        await file.DeleteAsync();
-    }
     void EnsureSuggestBar()
     {
         if (_suggest is not null) return;
@@ -232,7 +68,7 @@ public sealed partial class ChatsPage : Page
                 // PeopleAsync awaits, and the user may switch rooms meanwhile; the captured group
                 // is compared by reference so stale members are never offered for the new room.
                 if (!ReferenceEquals(_open, group)) return; // the room changed while we waited
-                foreach (var (uid, name) in people.Where(p => p.Name.Contains(query, StringComparison.CurrentCultureIgnoreCase)).Take(5))
+                foreach (var (uid, name) in people.Where(p => p.DisplayName.Contains(query, StringComparison.CurrentCultureIgnoreCase)).Take(5))
                 {
                     // Copies are taken so each Apply lambda keeps its own person rather than
                     // sharing the loop variables.
@@ -440,10 +276,7 @@ public sealed partial class ChatsPage : Page
         var search = new TextBox { PlaceholderText = L.T("Search chats") };
         var listView = new ListView { SelectionMode = ListViewSelectionMode.Multiple, MaxHeight = 340, MinWidth = 340 };
 
-        void Fill() => FillForwardTargets(listView, search.Text);
-
-        search.TextChanged += (_, _) => Fill();
-        Fill();
+        BindChatSearch(listView, search);
         var content_stack = new StackPanel { Spacing = 8 };
         content_stack.Children.Add(search);
         content_stack.Children.Add(listView);
@@ -452,7 +285,7 @@ public sealed partial class ChatsPage : Page
                 ? L.T("1 view-once or unavailable message won’t be sent.")
                 : L.T("{n} view-once or unavailable messages won’t be sent.", ("n", skipped)), 12));
 
-        if (!await AskAsync(L.T("Forward to"), content_stack, L.T("Send"), suggested: true)) return;
+        if (!await AskAsync(L.T("Forward to"), content_stack, L.T("Send"))) return;
         var failed = 0;
         foreach (var room_id in listView.SelectedItems.OfType<ListViewItem>().Select(i => (string)i.Tag!))
         {

@@ -39,7 +39,7 @@ internal sealed class CommunityView : OverlayPage
     List<CommunityGroup>? _cachedGroups;
 
     public CommunityView(ChatEngine engine, ChatList list, FriendList friends,
-                         SpaceData space)
+                         SpaceData space) : base(space.Name, 640)
     {
         _engine = engine;
         _list = list;
@@ -47,15 +47,15 @@ internal sealed class CommunityView : OverlayPage
         _space = space;
         var room = space.Room;
 
-        var invite = BrandButton(L.T("Invite people"));
+        var invite = UiKit.PrimaryBtn(L.T("Invite people"), null);
         invite.Click += (_, _) =>
             ShowPage?.Invoke(new AddPeopleView(room, list, friends, Array.Empty<string>(),
                 L.T("Invite people")));
 
-        var newGroup = BrandButton(L.T("New group"));
+        var newGroup = UiKit.PrimaryBtn(L.T("New group"), null);
         newGroup.Click += (_, _) => NewGroupIn?.Invoke(space.RoomId);
 
-        var addExisting = BrandButton(L.T("Add an existing group"));
+        var addExisting = UiKit.PrimaryBtn(L.T("Add an existing group"), null);
         addExisting.Click += async (_, _) => await AddOwnAsync();
 
         _adminButtons = new StackPanel
@@ -73,7 +73,7 @@ internal sealed class CommunityView : OverlayPage
             if (room != null && await CanEditAsync(room)) _adminButtons.Visibility = Visibility.Visible;
         };
 
-        var joinSpace = BrandButton(L.T("Join community"));
+        var joinSpace = UiKit.PrimaryBtn(L.T("Join community"), null);
         joinSpace.Click += async (_, _) =>
         {
             try
@@ -89,17 +89,13 @@ internal sealed class CommunityView : OverlayPage
             }
         };
 
-        var scroll = new ScrollViewer { Content = _groups };
-        Page.Children.Add(Titled(space.Name, startButtons: [joinSpace],
-            endButtons: [_adminButtons]));
-        Page.Children.Add(_error);
-        Page.Children.Add(scroll);
-        TrackContentScroll(scroll.FlowsInto());
+        // The page scrolls as a whole, so the groups need no scroller of their own.
+        Add(joinSpace, _adminButtons, _error, _groups);
 
         // The groups are loaded when the page is shown, and every refresh of
         // the chat list redraws them, so a change made elsewhere shows up
         // without a restart.
-        Action onRefreshed = () => DispatcherQueue.TryEnqueue(() =>
+        System.Action onRefreshed = () => DispatcherQueue.TryEnqueue(() =>
         {
             // A failure here is logged so it doesn't escape from the dispatcher callback.
             try { Render(); }

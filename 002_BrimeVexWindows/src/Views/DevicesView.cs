@@ -1,6 +1,5 @@
 namespace BrimeVex.Windows.Views;
 
-using BrimeVex.MatrixSdk;
 using BrimeVex.Windows.Services;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;

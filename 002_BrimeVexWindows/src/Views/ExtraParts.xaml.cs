@@ -215,7 +215,7 @@ public sealed class ExtraParts : UserControl
             grid.Children.Add(going);
             grid.Children.Add(notGoing);
             s.Children.Add(grid);
-            s.Children.Add(Pill(L.T("Add to calendar"), (_, _) => ChatsPage.Current?.AddToCalendar(row, e)));
+            s.Children.Add(Pill(L.T("Add to calendar"), (_, _) => ChatsPage.Current?.AddToCalendar(e, row)));
             if (row.IsOwn)
                 s.Children.Add(Pill(L.T("Cancel event"), (_, _) => ChatsPage.Current?.CancelEvent(row)));
         }

@@ -65,6 +65,14 @@ internal sealed partial class FriendsListControl : UserControl
     private void OnChanged() => DispatcherQueue.TryEnqueue(Reload);
     private void OnRowsChanged(object? sender, NotifyCollectionChangedEventArgs e) => Reload();
 
+    /// <summary>Rebuilds the rows from the friend list, newest friend first, narrowed by <see cref="Filter"/>.</summary>
+    public void Reload()
+    {
+        var items = _friends!.Entries.Select(ToItem).Where(Matches).ToList();
+        List.ItemsSource = items;
+        Empty.Visibility = _friends.Entries.Count == 0 ? Visibility.Visible : Visibility.Collapsed;
+    }
+
     private FriendItem ToItem((string Id, FriendList.Entry Entry) f)
     {
         var room = _chats!.DirectRow(f.Id);

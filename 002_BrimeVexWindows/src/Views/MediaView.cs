@@ -59,7 +59,7 @@ internal sealed class MediaView : OverlayPage
         _items.Children.Clear();
         // Deleted and view-once messages never appear in any tab; newest first, so fresh items
         // lead every list.
-        var all = _convo.Rows.Where(r => r.Kind == MessageKind.Message && !r.Deleted && !r.ViewOnce)
+        var all = _convo.Rows.Where(r => r.Kind == MessageRow.Kinds.Message && !r.Deleted && !r.ViewOnce)
             .OrderByDescending(r => r.Ts).ToList();
         IEnumerable<UIElement> rows;
         int count;

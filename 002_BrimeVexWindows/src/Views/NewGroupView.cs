@@ -37,16 +37,16 @@ internal sealed class NewGroupView : OverlayPage
             try
             {
                 var service = await AccountsApi.ServiceUserIdAsync();
-                var invitees = picker.Picked.Select(p => p.Mid).ToList();
+                var invitees = picker.Picked.Select(p => p.Id).ToList();
                 // The helper service, when there is one, is invited along with the picked friends.
                 if (service != null) invitees.Add(service);
 
                 var roomId = await engine.Client.CreateRoom(new CreateRoomParameters(
-                    name: name.Text.Trim(),
-                    isEncrypted: true,
-                    visibility: new RoomVisibility.Private(),
-                    preset: RoomPreset.PRIVATE_CHAT,
-                    invite: invitees.ToArray()));
+                    Name: name.Text.Trim(),
+                    IsEncrypted: true,
+                    Visibility: new RoomVisibility.Private(),
+                    Preset: RoomPreset.PrivateChat,
+                    Invite: invitees.ToArray()));
 
                 // Fire-and-forget: the state event needs the room in the local client, which may
                 // lag the server's reply, so the click doesn't wait on it.

@@ -80,7 +80,7 @@ internal sealed class PeoplePicker : StackPanel
 
     private string NameOf(string id)
         => Format.Usable(_chats.DirectRow(id)?.Name)
-           ?? Format.Usable(_friends.Entries.FirstOrDefault(e => e.UserId == id).Entry?.Name)
+           ?? Format.Usable(_friends.Entries.FirstOrDefault(e => e.Id == id).E?.Name)
            ?? Format.Someone;
 
     /// <summary>
@@ -92,9 +92,9 @@ internal sealed class PeoplePicker : StackPanel
         _friendRows.Children.Clear();
 
         var people = _friends.Entries
-            .Where(f => !_exclude.Contains(f.UserId))
-            .Select(f => (f.UserId, Name: _chats.DirectRow(f.UserId)?.Name ?? f.Entry.Name ?? L.T("Someone")))
-            .Concat(_picked.Where(p => !_exclude.Contains(p.Key) && _friends.Entries.All(f => f.UserId != p.Key))
+            .Where(f => !_exclude.Contains(f.Id))
+            .Select(f => (f.Id, Name: _chats.DirectRow(f.Id)?.Name ?? f.E.Name ?? L.T("Someone")))
+            .Concat(_picked.Where(p => !_exclude.Contains(p.Key) && _friends.Entries.All(f => f.Id != p.Key))
                            .Select(p => (p.Key, p.Value)))
             .OrderBy(p => p.Item2, StringComparer.CurrentCultureIgnoreCase)
             .ToList();

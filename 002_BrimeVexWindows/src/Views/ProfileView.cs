@@ -31,7 +31,7 @@ internal sealed class ProfileView : OverlayPage
     public event Action? Changed;
 
     public ProfileView(ChatEngine engine)
-        : base(L.T("Profile"), width: 640)
+        : base(L.T("Profile"), maxWidth: 640)
     {
         _engine = engine;
         Add(_rows, _error);
@@ -92,15 +92,15 @@ internal sealed class ProfileView : OverlayPage
 
         _rows.Children.Add(UiKit.Row("\uE77B", L.T("Name"),
             string.IsNullOrEmpty(_name) ? L.T("Not set") : _name,
-            () => _ = EditNameAsync(), destructive: false));
+            () => _ = EditNameAsync(), danger: false));
 
         _rows.Children.Add(UiKit.Row("\uE90A", L.T("About"),
             string.IsNullOrEmpty(_about) ? L.T("Add a few words about yourself") : _about!,
-            () => _ = EditAboutAsync(), destructive: false));
+            () => _ = EditAboutAsync(), danger: false));
 
         _rows.Children.Add(UiKit.Row("\uE910", L.T("Username"),
             _username is null ? L.T("Add one so people can find you without your email or number") : $"@{_username}",
-            () => _ = EditUsernameAsync(), destructive: false));
+            () => _ = EditUsernameAsync(), danger: false));
 
         // The email line is left out entirely when the account service returned no email.
         if (_email.Length > 0)
@@ -296,7 +296,7 @@ internal sealed class ProfileView : OverlayPage
 internal sealed class ChatSettingsView : OverlayPage
 {
     public ChatSettingsView()
-        : base(L.T("Chats"), width: 640)
+        : base(L.T("Chats"), maxWidth: 640)
     {
         var sizes = new RadioButtons { Header = L.T("Font size") };
         foreach (string name in new[] { L.T("Small"), L.T("Medium"), L.T("Large") })

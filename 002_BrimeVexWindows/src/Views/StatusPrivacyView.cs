@@ -96,7 +96,7 @@ internal sealed class StatusPrivacyView : UserControl
                 if (friends.Count == 0) stack.Add(Ui.Note(L.T("Add friends first, then pick from them here."), 13));
                 foreach (var (user, entry) in friends)
                 {
-                    var name = entry.Name.Usable() ?? Format.Someone;
+                    var name = Format.Usable(entry.Name) ?? Format.Someone;
                     // _users is kept across mode switches, so ticks made under "except" still show
                     // if the user switches to "only".
                     var check = new CheckBox { Content = name, IsChecked = _users.Contains(user) };

@@ -127,7 +127,7 @@ sealed partial class StatusView : UserControl
         EmptyText.Visibility = Visibility.Visible;
         ShowNothing();
 
-        var convo = new Conversation(_engine, DispatcherQueue, room, notifies: false) { Privacy = _engine.Privacy };
+        var convo = new Conversation(_engine, DispatcherQueue, room, isGroup: false) { Privacy = _engine.Privacy };
         _watching = convo;
         _watchingRoom = roomId;
         _watchingName = name;
@@ -174,7 +174,7 @@ sealed partial class StatusView : UserControl
             // Only dated text-kind rows count, excluding deleted rows and contact cards. The rows
             // must be image or video, or plain text with a non-empty body, and they are ordered
             // oldest first.
-            Kind: MessageRow.MessageKind.Text, Deleted: false, Contact: null, Ts: > 0
+            Kind: MessageRow.Kinds.Message, Deleted: false, Contact: null, Ts: > 0
         } && r.Ts > cutoff &&
             (r.Media is MediaKind.Image or MediaKind.Video ||
              (r.Media == MediaKind.None && r.Text.Length > 0))).OrderBy(r => r.Ts)];
@@ -369,7 +369,7 @@ sealed partial class StatusView : UserControl
         foreach (var id in readers)
         {
             // Names from the friends list do not require a room member fetch.
-            var known = _friends.Entries.FirstOrDefault(f => f.Id == id).Entry?.Name;
+            var known = _friends.Entries.FirstOrDefault(f => f.Id == id).E?.Name;
             var name = string.IsNullOrWhiteSpace(known) ? null : known;
             // A failed name lookup falls back to "Someone" instead of dropping the viewer.
             try { if (name == null && room != null) name = await room.MemberDisplayName(id); }
@@ -419,7 +419,7 @@ sealed partial class StatusView : UserControl
             for (var i = 0; i < 30 && (room = _chats.Room(roomId)) == null; i++) await Task.Delay(500);
             if (room == null) throw new InvalidOperationException("the chat hasn't arrived yet");
 
-            var chat = new Conversation(_engine, DispatcherQueue, room, notifies: false);
+            var chat = new Conversation(_engine, DispatcherQueue, room, isGroup: false);
             try
             {
                 await chat.OpenAsync();
@@ -492,7 +492,7 @@ sealed partial class StatusView : UserControl
         if (Attachments.KindOf(file.Path) == MediaKind.Video)
             if ((await Attachments.PrepareAsync(file.Path)).Duration is { } span && span.TotalMilliseconds > 60500)
             { ErrorText.Text = L.T("A video status can be up to 60 seconds. Pick a shorter one."); ErrorText.Visibility = Visibility.Visible; return; }
-        await PostAsync(c => c.SendMediaAsync(file.Path));
+        await PostAsync(c => c.SendMediaAsync(file.Path, null));
     }
 
     async Task PostAsync(Func<Conversation, Task> send)
@@ -510,7 +510,7 @@ sealed partial class StatusView : UserControl
             // before the first post rather than failing right away.
             for (var i = 0; i < 40 && (room = _chats.Room(_mine)) == null; i++) await Task.Delay(500);
             if (room == null) throw new InvalidOperationException("your status room hasn't arrived yet");
-            posting = new Conversation(_engine, DispatcherQueue, room, notifies: false);
+            posting = new Conversation(_engine, DispatcherQueue, room, isGroup: false);
             await posting.OpenAsync(); await send(posting);
         }
         catch (Exception ex) { Log.Write("Posting a status failed: " + ex.Message); ErrorText.Text = L.T("Your status didn't post. Please try again."); ErrorText.Visibility = Visibility.Visible; }

@@ -101,6 +101,22 @@ internal static class UiKit
         return button;
     }
 
+    /// <summary>A plain button with a text label; a null action leaves the click for the caller to wire.</summary>
+    public static Button Btn(string text, Action? onClick)
+    {
+        var button = new Button { Content = text };
+        if (onClick is not null) button.Click += (_, _) => onClick();
+        return button;
+    }
+
+    /// <summary>The accent-coloured button for a page's main action.</summary>
+    public static Button PrimaryBtn(string text, Action? onClick)
+    {
+        var button = Btn(text, onClick);
+        button.Style = (Style)Application.Current.Resources["AccentButtonStyle"];
+        return button;
+    }
+
     /// <summary>A round blue avatar showing the initial of a name or ID.</summary>
     public static Border Avatar(string? name, double size = 40)
     {

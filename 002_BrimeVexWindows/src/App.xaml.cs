@@ -1,0 +1,26 @@
+using BrimeVex.Windows.Services;
+using Microsoft.UI.Xaml;
+using WinRT.Interop;
+
+namespace BrimeVex.Windows;
+
+public partial class App : Application
+{
+    /// <summary>The main window; null until the app has launched.</summary>
+    public static MainWindow? Window { get; private set; }
+
+    public App() => InitializeComponent();
+
+    /// <summary>The main window's handle, for pickers and other Win32 hosts.</summary>
+    public IntPtr WindowHandle() => WindowNative.GetWindowHandle(Window);
+
+    protected override void OnLaunched(LaunchActivatedEventArgs args)
+    {
+        StartWithWindows.RepairPath();
+        AppUpdates.Start();
+        Window = new MainWindow();
+        Window.Activate();
+        // A start at login (--background, see StartWithWindows) sits in the tray.
+        if (Environment.GetCommandLineArgs().Contains("--background")) Window.AppWindow.Hide();
+    }
+}
