@@ -30,7 +30,12 @@ public sealed partial class ChatsPage
         var c = SettingsExtras.Children;
         c.Clear();
         c.Add(UiKit.Row("\uE77B", L.T("Profile"), L.T("Name, About, username and photo"),
-            () => ShowSettingsPage(new ProfileView(_engine))));
+            () =>
+            {
+                var profile = new ProfileView(_engine);
+                profile.Changed += () => _ = ShowAccountAsync();
+                ShowSettingsPage(profile);
+            }));
         c.Add(UiKit.Row("\uE8BD", L.T("Chats"), L.T("Font size"),
             () => ShowSettingsPage(new ChatSettingsView())));
         c.Add(UiKit.Row("\uE945", L.T("Quick replies"), L.T("Saved answers: type / in a chat to use one"),

@@ -55,9 +55,11 @@ internal sealed class StorageView : OverlayPage
             Refresh();
         };
 
-        Add(media, clear, UiKit.Text(L.T("Kept on this computer"), 15, bold: true), data,
-            UiKit.Text(L.T("Your chats and keys are stored encrypted for your Windows account."
-                + " Signing out of this computer deletes them."), 14, secondary: true));
+        Add(UiKit.Text(L.T("The display name is saved while your phone is offline. Here, and in"
+            + " notifications, what alerted you first if you still have that chat open,"
+            + " then older saved names, and a private account ID only as a last resort."
+            + " This computer keeps a small number of those saved names."), 14, secondary: true),
+            media, clear, data);
         Refresh();
     }
 
