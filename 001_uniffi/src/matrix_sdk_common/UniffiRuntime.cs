@@ -88,10 +88,6 @@ internal class UniffiContractVersionException: UniffiException {
     public UniffiContractVersionException(string message): base(message) {}
 }
 
-internal class UniffiContractChecksumException: UniffiException {
-    public UniffiContractChecksumException(string message): base(message) {}
-}
-
 /// <summary>
 /// Turns the error_buf of a failed call into the exception of the call's error type.
 /// </summary>
@@ -116,13 +112,10 @@ internal class BigEndianStream {
     public void WriteBytes(byte[] value) => InnerStream.Write(value, 0, value.Length);
     public void WriteByte(byte value) => InnerStream.WriteByte(value);
     public void WriteSByte(sbyte value) => InnerStream.WriteByte((byte)value);
-    public void WriteUShort(ushort value) { Span<byte> b = stackalloc byte[2]; System.Buffers.Binary.BinaryPrimitives.WriteUInt16BigEndian(b, value); InnerStream.Write(b); }
-    public void WriteShort(short value) => WriteUShort((ushort)value);
     public void WriteUInt(uint value) { Span<byte> b = stackalloc byte[4]; System.Buffers.Binary.BinaryPrimitives.WriteUInt32BigEndian(b, value); InnerStream.Write(b); }
     public void WriteInt(int value) => WriteUInt((uint)value);
     public void WriteULong(ulong value) { Span<byte> b = stackalloc byte[8]; System.Buffers.Binary.BinaryPrimitives.WriteUInt64BigEndian(b, value); InnerStream.Write(b); }
     public void WriteLong(long value) => WriteULong((ulong)value);
-    public void WriteFloat(float value) => WriteUInt(BitConverter.SingleToUInt32Bits(value));
     public void WriteDouble(double value) => WriteULong(BitConverter.DoubleToUInt64Bits(value));
 
     /// <summary>
@@ -147,13 +140,10 @@ internal class BigEndianStream {
         return (byte)value;
     }
     public sbyte ReadSByte() => (sbyte)ReadByte();
-    public ushort ReadUShort() => System.Buffers.Binary.BinaryPrimitives.ReadUInt16BigEndian(ReadBytes(2));
-    public short ReadShort() => (short)ReadUShort();
     public uint ReadUInt() => System.Buffers.Binary.BinaryPrimitives.ReadUInt32BigEndian(ReadBytes(4));
     public int ReadInt() => (int)ReadUInt();
     public ulong ReadULong() => System.Buffers.Binary.BinaryPrimitives.ReadUInt64BigEndian(ReadBytes(8));
     public long ReadLong() => (long)ReadULong();
-    public float ReadFloat() => BitConverter.UInt32BitsToSingle(ReadUInt());
     public double ReadDouble() => BitConverter.UInt64BitsToDouble(ReadULong());
 
     /// <summary>

@@ -113,7 +113,7 @@ internal static class UiKit
     public static Button PrimaryBtn(string text, Action? onClick)
     {
         var button = Btn(text, onClick);
-        button.Style = (Style)Application.Current.Resources["AccentButtonStyle"];
+        button.Style = (Style)Application.Current.Resources["KxPrimary"];
         return button;
     }
 
