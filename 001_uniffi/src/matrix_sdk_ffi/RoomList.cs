@@ -558,7 +558,3 @@ record RoomLoadSettings {
     public record All : RoomLoadSettings {}
     public record One(string RoomId) : RoomLoadSettings {}
 }
-
-// Converter for RoomLoadSettings — non-nullable inline type in data payloads,
-// across-ffi.
-
