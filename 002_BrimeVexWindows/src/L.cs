@@ -648,6 +648,7 @@ public static partial class L
             "El mensaje de voz no se envió. Inténtalo de nuevo.",
 
         // Chat menu, message menu and message actions
+        ["More"] = "Más",
         ["Reply privately"] = "Responder en privado",
         ["Forward"] = "Reenviar",
         ["Unstar"] = "Quitar de destacados",

@@ -105,7 +105,7 @@ public sealed partial class ChatsPage : Page
         }
     }
 
-    readonly List<(string Id, string Name)> _mentions = new();
+    readonly List<(string Name, string Id)> _mentions = new();
     string _filter = "all";
     readonly ObservableCollection<ChatRow> _shown = new();
     List<MyBusiness> _myBusinesses = new();
@@ -161,11 +161,9 @@ public sealed partial class ChatsPage : Page
         _messageSearch = new MessageSearch(_engine);
         _list.Refreshed += () =>
         {
-            RefreshShown();
             UpdateFriendUi();
             UpdateBusinessInfo();
         };
-        ChatListView.ItemsSource = _shown;
         StartWithWindowsToggle.IsOn = StartWithWindows.IsOn;
         // Wallpaper changes can arrive off the UI thread, so the rebuild is queued onto the
         // dispatcher.
@@ -179,6 +177,7 @@ public sealed partial class ChatsPage : Page
         _list.LockedChanged += UpdateLockedEntry;
         _engine.SyncStateChanged += OnSyncState;
         _engine.WatchDeviceConfirmed(RefreshVerificationBanner);
+        Unconfirmed.Title = L.T("This computer isn't confirmed");
         RefreshVerificationBanner();
         InitList();
         InitSupport();
@@ -548,6 +547,7 @@ public sealed partial class ChatsPage : Page
         try
         {
             await conversation.OpenAsync();
+            await conversation.RefreshPinsAsync();
             // A different chat may have opened while this one loaded, so the composer state is
             // applied only to the conversation still showing.
             if (ReferenceEquals(_open, conversation)) ApplyComposerState(conversation);
