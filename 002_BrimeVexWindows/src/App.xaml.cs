@@ -1,6 +1,5 @@
 using BrimeVex.Windows.Services;
 using Microsoft.UI.Xaml;
-using WinRT.Interop;
 
 namespace BrimeVex.Windows;
 
@@ -10,9 +9,6 @@ public partial class App : Application
     public static MainWindow? Window { get; private set; }
 
     public App() => InitializeComponent();
-
-    /// <summary>The main window's handle, for pickers and other Win32 hosts.</summary>
-    public IntPtr WindowHandle() => WindowNative.GetWindowHandle(Window);
 
     protected override void OnLaunched(LaunchActivatedEventArgs args)
     {

@@ -6,6 +6,7 @@ using Xunit;
 namespace BrimeVex.Tests;
 
 /// <summary>Rules the services rest on that run without WinRT or DPAPI.</summary>
+[Collection("Accounts token")]
 public class ServicesRulesTests
 {
     static ulong Ago(TimeSpan t) => (ulong)DateTimeOffset.UtcNow.Subtract(t).ToUnixTimeMilliseconds();

@@ -10,6 +10,7 @@ namespace BrimeVex.Tests;
 
 /// <summary>Linking this computer by QR: the link start and status replies of the accounts
 /// server (a listener on 127.0.0.1) and the key bundle the phone seals for the code.</summary>
+[Collection("Accounts token")]
 public class StartChainTests
 {
     static int _port;
@@ -114,6 +115,32 @@ public class StartChainTests
         Assert.Null(await api.LinkStatusAsync(link, CancellationToken.None));
         await Assert.ThrowsAsync<HttpRequestException>(
             () => api.LinkStatusAsync(link with { PollSecret = "other" }, CancellationToken.None));
+    }
+
+    /// <summary>A fact that runs where DPAPI does: the tokens left to revoke live in its store.</summary>
+    sealed class WindowsFactAttribute : FactAttribute
+    {
+        public WindowsFactAttribute() { if (!OperatingSystem.IsWindows()) Skip = "DPAPI runs only on Windows"; }
+    }
+
+    [WindowsFact]
+    public async Task A_revoke_left_pending_offline_is_sent_by_the_next_renewal()
+    {
+        // Signed out while accounts could not be reached: the token is kept to revoke later.
+        AccountsApi.SaveToken("old");
+        await AccountsApi.RevokeTokenAsync();
+        AccountsApi.DeleteToken();
+
+        var revoked = new List<string?>();
+        using var server = new Accounts((req, _) =>
+        {
+            if ((req.HttpMethod, req.RawUrl) == ("DELETE", "/api/v1/me/session"))
+                lock (revoked) revoked.Add(req.Headers["Authorization"]);
+            return (200, null);
+        });
+        await AccountsApi.RenewSessionAsync(null, null);
+        await AccountsApi.RenewSessionAsync(null, null);   // once revoked, it is forgotten
+        Assert.Equal(["Bearer old"], revoked);
     }
 
     [Fact]

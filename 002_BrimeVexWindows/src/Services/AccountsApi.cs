@@ -358,7 +358,7 @@ public sealed partial class AccountsApi
         return json ?? [];
     }
 
-    // On launch and after a login, bind chat device and renew the accounts session.
+    // On launch and after a login, retry pending revokes, bind chat device and renew the accounts session.
     // The session is renewed on /me; if it can't be (signed out on another
     // device) the stored token stays and the next /me reports it.
     internal static async Task RenewSessionAsync(string? deviceId, string? matrixAccessToken,
@@ -366,6 +366,7 @@ public sealed partial class AccountsApi
     {
         try
         {
+            await RetryPendingRevokesAsync();
             stop.ThrowIfCancellationRequested();
             if (deviceId is not null)
                 await BindDeviceAsync(deviceId, matrixAccessToken!);

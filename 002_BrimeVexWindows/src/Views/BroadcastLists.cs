@@ -79,11 +79,11 @@ internal sealed class BroadcastEditView : OverlayPage
         : base(existing is null ? L.T("New broadcast") : L.T("Edit list"), 480)
     {
         // Shared by save and delete, so a delete failure appears in the same place as save errors.
-        var error = UiKit.Text("", 13, secondary: true);
+        var error = UiKit.Error();
         var name = new TextBox { Header = L.T("List name"), Text = existing?.Name ?? "",
             PlaceholderText = L.T("Close friends") };
         // A new list starts the picker empty; an edited one starts with its current members.
-        var picker = new PeoplePicker(friends, chats, initial: existing?.Members);
+        var picker = new PeoplePicker(friends, chats, initial: existing?.Members, max: Services.Broadcasts.MaxMembers, friendsOnly: true);
         var save = new Button { Content = L.T("Save"), Style = (Style)Application.Current.Resources["AccentButtonStyle"], HorizontalAlignment = HorizontalAlignment.Left };
         save.Click += async (_, _) =>
         {
