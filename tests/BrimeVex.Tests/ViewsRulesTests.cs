@@ -63,6 +63,22 @@ public class ViewsRulesTests
     }
 
     [Fact]
+    public void Wax_outline_parts_far_masses_and_joins_close_ones()
+    {
+        static int Figures(string path) => path.Count(c => c == 'M');
+        WaxGeometry.Body[] apart = [new(25, 50, 10, 10), new(75, 50, 10, 10)];
+        WaxGeometry.Body[] close = [new(45, 50, 10, 10), new(55, 50, 10, 10)];
+        var parted = WaxGeometry.Outline(100, 100, apart);
+        var joined = WaxGeometry.Outline(100, 100, close);
+        Assert.Equal(2, Figures(parted));
+        Assert.Equal(parted.Count(c => c == 'Z'), Figures(parted));
+        Assert.Equal(1, Figures(joined));
+        Assert.EndsWith(" Z", joined);
+        // A mass cut by the border still closes.
+        Assert.Equal(1, Figures(WaxGeometry.Outline(100, 100, [new(50, 98, 10, 10)])));
+    }
+
+    [Fact]
     public void Friendship_is_unknown_until_the_list_loads()
     {
         var friends = new FriendList(null!);

@@ -65,6 +65,73 @@ public static class WaxGeometry
     }
 
     /// <summary>
+    /// The droplets' surface as path data: the line where <see cref="Field" /> crosses <see cref="Level" />,
+    /// traced by marching squares over a grid of <paramref name="step" />-sized cells, each crossing at the
+    /// middle of its cell edge. The grid reaches one cell past the canvas, where everything counts as outside,
+    /// so a droplet cut by the border still closes. Every traced line is one closed figure, "M x y L x y … Z";
+    /// droplets close enough to share their level line come out as one figure.
+    /// </summary>
+    public static string Outline(double width, double height, Body[] bodies, double step = 1)
+    {
+        var columns = (int)Math.Ceiling(width / step);
+        var rows = (int)Math.Ceiling(height / step);
+        // Corner (i, j) sits at ((i - 1) * step, (j - 1) * step), so index 0 and the last index lie past the canvas.
+        var inside = new bool[columns + 3, rows + 3];
+        for (var i = 0; i < columns + 3; i++)
+        for (var j = 0; j < rows + 3; j++)
+        {
+            var (x, y) = Corner(i, j);
+            inside[i, j] = x >= 0 && x <= width && y >= 0 && y <= height && Field(x, y, bodies) >= Level;
+        }
+
+        // Each crossing where the surface leaves a cell leads to the next crossing where it comes back in,
+        // taken clockwise round the cell, so the outside always lies on the same side of the line; a point
+        // one cell leaves by is the point its neighbour is entered by, which joins the pieces into loops.
+        var next = new Dictionary<(double, double), (double, double)>();
+        var starts = new List<(double, double)>();
+        for (var i = 0; i < columns + 2; i++)
+        for (var j = 0; j < rows + 2; j++)
+        {
+            (int, int)[] ring = [(i, j), (i + 1, j), (i + 1, j + 1), (i, j + 1)];
+            var crossings = new List<((double, double) Point, bool Leaves)>();
+            for (var k = 0; k < 4; k++)
+            {
+                var (a, b) = (ring[k], ring[(k + 1) % 4]);
+                var (from, to) = (inside[a.Item1, a.Item2], inside[b.Item1, b.Item2]);
+                // Mid takes the corners in grid order so both cells that share an edge get the same point.
+                if (from != to) crossings.Add((Mid(Corner(Math.Min(a.Item1, b.Item1), Math.Min(a.Item2, b.Item2)),
+                    Corner(Math.Max(a.Item1, b.Item1), Math.Max(a.Item2, b.Item2))), from));
+            }
+
+            for (var k = 0; k < crossings.Count; k++)
+            {
+                if (!crossings[k].Leaves) continue;
+                next[crossings[k].Point] = crossings[(k + 1) % crossings.Count].Point;
+                starts.Add(crossings[k].Point);
+            }
+        }
+
+        var path = new System.Text.StringBuilder();
+        foreach (var start in starts)
+        {
+            if (!next.ContainsKey(start)) continue;
+            path.Append(path.Length == 0 ? "M " : " M ").Append(F(start));
+            var point = start;
+            while (next.Remove(point, out var following) && following != start)
+            {
+                path.Append(" L ").Append(F(following));
+                point = following;
+            }
+
+            path.Append(" Z");
+        }
+
+        return path.ToString();
+
+        (double, double) Corner(int i, int j) => ((i - 1) * step, (j - 1) * step);
+    }
+
+    /// <summary>
     /// Invariant culture keeps the decimal point a dot whatever the user's locale, e.g. "12.50
     /// 3.00".
     /// </summary>
