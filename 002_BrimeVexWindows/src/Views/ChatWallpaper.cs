@@ -2,15 +2,15 @@ using System.Diagnostics;
 using BrimeVex.Windows.Models;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
+using Microsoft.UI.Xaml.Markup;
 using Microsoft.UI.Xaml.Media;
 using Microsoft.UI.Xaml.Media.Imaging;
-using Microsoft.UI.Xaml.Shapes;
 
 namespace BrimeVex.Windows.Views;
 
 /// <summary>
-/// The background behind the conversation, drawn from <see cref="Wallpapers.All"/>: wax as its
-/// masses from <see cref="WaxGeometry"/> in the <see cref="VeilStyle"/> colours, moving while motion
+/// The background behind the conversation, drawn from <see cref="Wallpapers.All"/>: wax as the outline
+/// <see cref="WaxGeometry.Outline"/> traces, in the <see cref="VeilStyle"/> colours, moving while motion
 /// is on; drifts, stills and scenes as their bundled picture. "none" leaves the theme's own background.
 /// </summary>
 internal sealed class ChatWallpaper : Grid
@@ -54,7 +54,8 @@ internal sealed class ChatWallpaper : Grid
         }
     }
 
-    /// <summary>The masses at this point of the loop, each with its second colour drawn larger behind it.</summary>
+    /// <summary>The traced wax at this point of the loop, with its second colour traced from the masses
+    /// drawn larger behind it.</summary>
     private void DrawWax()
     {
         if (_shown?.Veil is not { } veil) return;
@@ -62,18 +63,18 @@ internal sealed class ChatWallpaper : Grid
         var bodies = WaxGeometry.Bodies(_wax.Width, _wax.Height, phase);
         var shadow = new SolidColorBrush(Hex(veil.Shadow));
         var color = new SolidColorBrush(Hex(veil.Color));
+        var larger = bodies.Select(b => b with { Rx = b.Rx * 1.25, Ry = b.Ry * 1.25 }).ToArray();
         _wax.Children.Clear();
-        foreach (var body in bodies) _wax.Children.Add(Mass(body, 1.25, shadow));
-        foreach (var body in bodies) _wax.Children.Add(Mass(body, 1, color));
+        _wax.Children.Add(Traced(larger, shadow));
+        _wax.Children.Add(Traced(bodies, color));
     }
 
-    private static Ellipse Mass(WaxGeometry.Body body, double scale, Brush fill)
+    private Microsoft.UI.Xaml.Shapes.Path Traced(WaxGeometry.Body[] bodies, Brush fill) => new()
     {
-        var mass = new Ellipse { Width = body.Rx * 2 * scale, Height = body.Ry * 2 * scale, Fill = fill };
-        Canvas.SetLeft(mass, body.X - body.Rx * scale);
-        Canvas.SetTop(mass, body.Y - body.Ry * scale);
-        return mass;
-    }
+        Fill = fill,
+        Data = (Geometry)XamlBindingHelper.ConvertValue(typeof(Geometry),
+            WaxGeometry.Outline(_wax.Width, _wax.Height, bodies)),
+    };
 
     /// <summary>A "#RRGGBB" colour, opaque.</summary>
     internal static global::Windows.UI.Color Hex(string hex) => global::Windows.UI.Color.FromArgb(255,
