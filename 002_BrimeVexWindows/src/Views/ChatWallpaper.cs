@@ -11,7 +11,8 @@ namespace BrimeVex.Windows.Views;
 /// <summary>
 /// The background behind the conversation, drawn from <see cref="Wallpapers.All"/>: wax as the outline
 /// <see cref="WaxGeometry.Outline"/> traces, in the <see cref="VeilStyle"/> colours, moving while motion
-/// is on; drifts, stills and scenes as their bundled picture. "none" leaves the theme's own background.
+/// is on; drifts, stills and scenes as their bundled picture, drifts and scenes drifting slowly while
+/// motion is on. "none" leaves the theme's own background.
 /// </summary>
 internal sealed class ChatWallpaper : Grid
 {
@@ -20,6 +21,11 @@ internal sealed class ChatWallpaper : Grid
     private readonly Canvas _wax = new() { Width = 100, Height = 100 };
     private readonly DispatcherTimer _timer = new() { Interval = TimeSpan.FromMilliseconds(50) };
     private readonly Stopwatch _clock = Stopwatch.StartNew();
+    // One slow loop of a moving picture: it is drawn a little larger than the element and wanders
+    // less than its overhang, so no edge ever shows.
+    private const double DriftMs = 60000;
+    private const double DriftScale = 1.06;
+    private const double DriftReach = 0.02;
     private Wallpaper? _shown;
 
     public ChatWallpaper()
@@ -27,12 +33,17 @@ internal sealed class ChatWallpaper : Grid
         IsHitTestVisible = false;
         Children.Add(_picture);
         Children.Add(new Viewbox { Stretch = Stretch.Fill, Child = _wax });
-        _timer.Tick += (_, _) => DrawWax();
+        _picture.RenderTransformOrigin = new global::Windows.Foundation.Point(0.5, 0.5);
+        _timer.Tick += (_, _) =>
+        {
+            DrawWax();
+            DrawDrift();
+        };
         Unloaded += (_, _) => _timer.Stop();
     }
 
     /// <summary>Shows the wallpaper <paramref name="id"/> made for <paramref name="scheme"/>; the glow sets
-    /// how strongly it shows, and wax moves only with <paramref name="motion"/>.</summary>
+    /// how strongly it shows, and wax, drifts and scenes move only with <paramref name="motion"/>.</summary>
     public void Show(string id, Scheme scheme, Glow glow, bool motion)
     {
         var wallpaper = Wallpapers.Find(id);
@@ -40,6 +51,7 @@ internal sealed class ChatWallpaper : Grid
         _shown = wallpaper;
         _wax.Children.Clear();
         Background = null;
+        _picture.RenderTransform = null;
         _picture.Source = wallpaper is not null && wallpaper.Kind != Kind.Wax && wallpaper.PicturePath is { } path
             ? new BitmapImage(new Uri(path)) : null;
         if (wallpaper is null) return;
@@ -51,6 +63,12 @@ internal sealed class ChatWallpaper : Grid
             if (veil.Background is { } background) Background = new SolidColorBrush(Hex(background));
             DrawWax();
             if (motion) _timer.Start();
+        }
+        else if (motion && wallpaper.Kind is Kind.Drift or Kind.Scene)
+        {
+            _picture.RenderTransform = new CompositeTransform { ScaleX = DriftScale, ScaleY = DriftScale };
+            DrawDrift();
+            _timer.Start();
         }
     }
 
@@ -75,6 +93,15 @@ internal sealed class ChatWallpaper : Grid
         Data = (Geometry)XamlBindingHelper.ConvertValue(typeof(Geometry),
             WaxGeometry.Outline(_wax.Width, _wax.Height, bodies)),
     };
+
+    /// <summary>A moving picture at this point of its loop: a slow circle within its overhang.</summary>
+    private void DrawDrift()
+    {
+        if (_shown?.Kind is not (Kind.Drift or Kind.Scene) || _picture.RenderTransform is not CompositeTransform drift) return;
+        var theta = _clock.ElapsedMilliseconds / DriftMs * 2 * Math.PI;
+        drift.TranslateX = Math.Sin(theta) * ActualWidth * DriftReach;
+        drift.TranslateY = Math.Cos(theta) * ActualHeight * DriftReach;
+    }
 
     /// <summary>A "#RRGGBB" colour, opaque.</summary>
     internal static global::Windows.UI.Color Hex(string hex) => global::Windows.UI.Color.FromArgb(255,
