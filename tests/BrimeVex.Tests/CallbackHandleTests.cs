@@ -27,4 +27,21 @@ public class CallbackHandleTests
         Assert.True(converter.handleMap.Remove(handle));
         Assert.Throws<InternalException>(() => converter.Lift(handle));
     }
+
+    [Fact]
+    public void HandlesAreOddAndACloneIsANewHandleForTheSameObject()
+    {
+        var converter = FfiConverterTypeTimelineListener.INSTANCE;
+        var listener = new Listener();
+
+        var handle = converter.Lower(listener);
+        var clone = UniffiCallbackHelpers.CloneHandle(converter.handleMap, handle);
+        Assert.Equal(1UL, handle & 1);
+        Assert.Equal(1UL, clone & 1);
+        Assert.NotEqual(handle, clone);
+
+        Assert.True(converter.handleMap.Remove(handle));
+        Assert.Same(listener, converter.Lift(clone));
+        Assert.True(converter.handleMap.Remove(clone));
+    }
 }
