@@ -39,9 +39,4 @@ internal class UniffiHandleMap<T> where T: class {
     /// Forgets a handle. Returns false when the handle was not in the map.
     /// </summary>
     public bool Remove(ulong handle) => _map.TryRemove(handle, out _);
-
-    /// <summary>
-    /// The number of live handles.
-    /// </summary>
-    public int Count => _map.Count;
 }

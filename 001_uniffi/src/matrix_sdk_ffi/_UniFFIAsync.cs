@@ -16,7 +16,6 @@ internal static class UniffiArrayExtensions {
 /// </summary>
 internal static class _UniFFIAsync {
     internal const byte UNIFFI_RUST_FUTURE_POLL_READY = 0;
-    internal const byte UNIFFI_RUST_FUTURE_POLL_MAYBE_READY = 1;
 
     public delegate void Poll(ulong rustFuture, IntPtr continuation, ulong data);
     public delegate F Complete<F>(ulong rustFuture, ref UniffiRustCallStatus status);
