@@ -109,23 +109,10 @@ internal class BigEndianStream {
     public bool HasRemaining() => (InnerStream.Length - InnerStream.Position) > 0;
     public long Position { get => InnerStream.Position; set => InnerStream.Position = value; }
 
-    public void WriteBytes(byte[] value) => InnerStream.Write(value, 0, value.Length);
     public void WriteByte(byte value) => InnerStream.WriteByte(value);
-    public void WriteSByte(sbyte value) => InnerStream.WriteByte((byte)value);
     public void WriteUInt(uint value) { Span<byte> b = stackalloc byte[4]; System.Buffers.Binary.BinaryPrimitives.WriteUInt32BigEndian(b, value); InnerStream.Write(b); }
     public void WriteInt(int value) => WriteUInt((uint)value);
     public void WriteULong(ulong value) { Span<byte> b = stackalloc byte[8]; System.Buffers.Binary.BinaryPrimitives.WriteUInt64BigEndian(b, value); InnerStream.Write(b); }
-    public void WriteLong(long value) => WriteULong((ulong)value);
-    public void WriteDouble(double value) => WriteULong(BitConverter.DoubleToUInt64Bits(value));
-
-    /// <summary>
-    /// The i32 count of UTF-8 bytes, then the bytes.
-    /// </summary>
-    public void WriteUtf8String(string value) {
-        var bytes = System.Text.Encoding.UTF8.GetBytes(value);
-        WriteInt(bytes.Length);
-        WriteBytes(bytes);
-    }
 
     public byte[] ReadBytes(int length) {
         var result = new byte[length];
@@ -139,17 +126,9 @@ internal class BigEndianStream {
         }
         return (byte)value;
     }
-    public sbyte ReadSByte() => (sbyte)ReadByte();
     public uint ReadUInt() => System.Buffers.Binary.BinaryPrimitives.ReadUInt32BigEndian(ReadBytes(4));
     public int ReadInt() => (int)ReadUInt();
     public ulong ReadULong() => System.Buffers.Binary.BinaryPrimitives.ReadUInt64BigEndian(ReadBytes(8));
-    public long ReadLong() => (long)ReadULong();
-    public double ReadDouble() => BitConverter.UInt64BitsToDouble(ReadULong());
-
-    /// <summary>
-    /// Reads length bytes of UTF-8; the caller has read the count.
-    /// </summary>
-    public string ReadUtf8String(int length) => System.Text.Encoding.UTF8.GetString(ReadBytes(length));
 }
 
 /// <summary>
