@@ -97,7 +97,7 @@ internal sealed class ChatWallpaper : Grid
     /// <summary>A moving picture at this point of its loop: a slow circle within its overhang.</summary>
     private void DrawDrift()
     {
-        if (_shown?.Kind is not (Kind.Drift or Kind.Scene) || _picture.RenderTransform is not CompositeTransform drift) return;
+        if (_picture.RenderTransform is not CompositeTransform drift) return;
         var theta = _clock.ElapsedMilliseconds / DriftMs * 2 * Math.PI;
         drift.TranslateX = Math.Sin(theta) * ActualWidth * DriftReach;
         drift.TranslateY = Math.Cos(theta) * ActualHeight * DriftReach;
