@@ -18,14 +18,14 @@ internal record RoomPreviewInfo: IEquatable<RoomPreviewInfo>
     public RoomType RoomType { get; init; }
     public bool? IsHistoryWorldReadable { get; init; }
     public Membership? Membership { get; init; }
-    public JoinRule JoinRule { get; init; }
+    public JoinRule? JoinRule { get; init; }
     public bool? IsDirect { get; init; }
     public RoomHero[]? Heroes { get; init; }
     /// <summary>
     /// Parameter order is relied on positionally by the converter's Read, so reordering parameters
     /// here means reordering the reads too.
     /// </summary>
-    public RoomPreviewInfo(string RoomId, string? CanonicalAlias, string? Name, string? Topic, string? AvatarUrl, ulong NumJoinedMembers, ulong? NumActiveMembers, RoomType RoomType, bool? IsHistoryWorldReadable, Membership? Membership, JoinRule JoinRule, bool? IsDirect, RoomHero[]? Heroes) {
+    public RoomPreviewInfo(string RoomId, string? CanonicalAlias, string? Name, string? Topic, string? AvatarUrl, ulong NumJoinedMembers, ulong? NumActiveMembers, RoomType RoomType, bool? IsHistoryWorldReadable, Membership? Membership, JoinRule? JoinRule, bool? IsDirect, RoomHero[]? Heroes) {
         this.RoomId = RoomId;
         this.CanonicalAlias = CanonicalAlias;
         this.Name = Name;
@@ -44,7 +44,7 @@ internal record RoomPreviewInfo: IEquatable<RoomPreviewInfo>
     /// Yields the fields in constructor order, so positional deconstruction lines up with
     /// construction.
     /// </summary>
-    public void Deconstruct(out string RoomId, out string? CanonicalAlias, out string? Name, out string? Topic, out string? AvatarUrl, out ulong NumJoinedMembers, out ulong? NumActiveMembers, out RoomType RoomType, out bool? IsHistoryWorldReadable, out Membership? Membership, out JoinRule JoinRule, out bool? IsDirect, out RoomHero[]? Heroes) {
+    public void Deconstruct(out string RoomId, out string? CanonicalAlias, out string? Name, out string? Topic, out string? AvatarUrl, out ulong NumJoinedMembers, out ulong? NumActiveMembers, out RoomType RoomType, out bool? IsHistoryWorldReadable, out Membership? Membership, out JoinRule? JoinRule, out bool? IsDirect, out RoomHero[]? Heroes) {
         RoomId = this.RoomId;
         CanonicalAlias = this.CanonicalAlias;
         Name = this.Name;
