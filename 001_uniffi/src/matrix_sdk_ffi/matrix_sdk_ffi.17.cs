@@ -20,7 +20,7 @@ internal record PowerLevels
         int? Kick,
         int? Redact,
         int? Invite,
-        NotificationPowerLevels Notifications,
+        NotificationPowerLevels? Notifications,
         Dictionary<string, int> Users,
         Dictionary<string, int> Events
         ) {
@@ -43,7 +43,7 @@ internal record PowerLevels
     public int? Kick { get; init; }
     public int? Redact { get; init; }
     public int? Invite { get; init; }
-    public NotificationPowerLevels Notifications { get; init; }
+    public NotificationPowerLevels? Notifications { get; init; }
     /// <summary>
     /// Users and Events map a string key to an int; the dictionary converter encodes the entries
     /// and decodes them into a new dictionary on Read.
@@ -103,8 +103,8 @@ internal class FfiConverterTypePowerLevels: FfiConverterRustBuffer<PowerLevels> 
             FfiConverterOptionalInt32.INSTANCE.Write(value.Kick, stream);
             FfiConverterOptionalInt32.INSTANCE.Write(value.Redact, stream);
             FfiConverterOptionalInt32.INSTANCE.Write(value.Invite, stream);
-            // Notifications goes through the optional converter even though the property type is
-            // not nullable, so the encoding carries a presence marker ahead of the value.
+            // Notifications is optional on the native side, so the encoding carries a presence
+            // marker ahead of the value.
             FfiConverterOptionalTypeNotificationPowerLevels.INSTANCE.Write(value.Notifications, stream);
             FfiConverterDictionaryStringInt32.INSTANCE.Write(value.Users, stream);
             FfiConverterDictionaryStringInt32.INSTANCE.Write(value.Events, stream);
