@@ -81,7 +81,7 @@ internal record GalleryItemType : System.IDisposable, System.IEquatable<GalleryI
         {
             // Only the runtime type is compared, so two items of the same variant count as equal
             // even when their contents differ.
-            return (this == other) || (other != null && this.EqualityContract == other.EqualityContract);
+            return ReferenceEquals(this, other) || (other is not null && this.EqualityContract == other.EqualityContract);
         }
         protected GalleryItemType(GalleryItemType original)
         {
