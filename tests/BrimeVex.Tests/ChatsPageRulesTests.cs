@@ -34,6 +34,16 @@ public class ChatsPageRulesTests
     }
 
     [Fact]
+    public void A_rejected_call_reads_as_declined_by_whoever_did_not_place_it()
+    {
+        CallEvent Ev(string type, bool own, string sender) => new("c1", type, 1000, own, sender, false, null);
+        var ours = CallEntries.Fold([Ev(CallEntries.Invite, true, "@me:x"), Ev(CallEntries.Reject, false, "@ana:x")], 2000);
+        Assert.Equal(CallOutcome.Declined, ours[1]!.Outcome);
+        var theirs = CallEntries.Fold([Ev(CallEntries.Invite, false, "@ana:x"), Ev(CallEntries.Reject, true, "@me:x")], 2000);
+        Assert.Equal(CallOutcome.DeclinedByMe, theirs[1]!.Outcome);
+    }
+
+    [Fact]
     public void Message_rows_take_the_side_of_their_kind_and_captionless_media_hides_the_text()
     {
         var own = new MessageRow { Kind = MessageRow.Kinds.Message, IsOwn = true, Text = "hi" };

@@ -84,7 +84,7 @@ public static class CallEntries
             // A hangup stamped before the answer gives a length of 0 rather than wrapping the
             // unsigned subtraction.
             if (answer is not null && end is not null) row = Entry(CallOutcome.Completed, end.Ts > answer.Ts ? end.Ts - answer.Ts : 0);
-            else if (reject is not null) row = Entry(own ? CallOutcome.DeclinedByMe : CallOutcome.Declined, null);
+            else if (reject is not null) row = Entry(own ? CallOutcome.Declined : CallOutcome.DeclinedByMe, null);
             else if (busy is not null) row = Entry(own ? CallOutcome.Busy : CallOutcome.Missed, null);
             else if (end is not null && answer is null) row = Entry(end.Reason switch
             {
