@@ -39,7 +39,7 @@ internal static class Attachments
                 using var stream = await file.OpenReadAsync();
                 var decoder = await BitmapDecoder.CreateAsync(stream);
                 var (thumb, tw, th) = await ThumbOf(decoder);
-                return new PreparedFile(kind, mime, size, decoder.PixelWidth, decoder.PixelHeight, null, thumb, tw, th);
+                return new PreparedFile(kind, mime, size, decoder.OrientedPixelWidth, decoder.OrientedPixelHeight, null, thumb, tw, th);
             }
             if (kind == MediaKind.Video)
             {
@@ -80,21 +80,23 @@ internal static class Attachments
         // The floor of 1 keeps a very long, thin image from rounding one side to zero pixels.
         var w = (uint)Math.Max(1, decoder.PixelWidth * scale);
         var h = (uint)Math.Max(1, decoder.PixelHeight * scale);
+        // A 90 or 270 degree EXIF orientation swaps the sides of the pixels that come back.
+        var (ow, oh) = decoder.OrientedPixelWidth == decoder.PixelWidth ? (w, h) : (h, w);
         var pixels = await decoder.GetPixelDataAsync(BitmapPixelFormat.Bgra8, BitmapAlphaMode.Ignore,
             new BitmapTransform { ScaledWidth = w, ScaledHeight = h, InterpolationMode = BitmapInterpolationMode.Fant },
             ExifOrientationMode.RespectExifOrientation, ColorManagementMode.DoNotColorManage);
         using var out_ = new InMemoryRandomAccessStream();
         var encoder = await BitmapEncoder.CreateAsync(BitmapEncoder.JpegEncoderId, out_);
-        // The width and height must be the scaled w and h requested in the transform, or the pixel
+        // The width and height must be the scaled sides after orientation (ow and oh), or the pixel
         // buffer will not match the encoder's size.
-        encoder.SetPixelData(BitmapPixelFormat.Bgra8, BitmapAlphaMode.Ignore, w, h, 96, 96, pixels.DetachPixelData());
+        encoder.SetPixelData(BitmapPixelFormat.Bgra8, BitmapAlphaMode.Ignore, ow, oh, 96, 96, pixels.DetachPixelData());
         await encoder.FlushAsync();
         // Encoding leaves the stream position at the end, so it is rewound before the bytes are
         // copied out.
         out_.Seek(0);
         var bytes = new byte[out_.Size];
         await out_.ReadAsync(bytes.AsBuffer(), (uint)out_.Size, InputStreamOptions.None);
-        return (bytes, w, h);
+        return (bytes, ow, oh);
     }
 
     /// Clipboard bitmap -> a temp PNG path, so "paste" can treat a screenshot like any other attachment.
