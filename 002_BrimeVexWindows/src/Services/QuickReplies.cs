@@ -34,8 +34,8 @@ internal sealed class QuickReplies
                 bytes = File.ReadAllBytes(legacy);
                 // Written before the delete, so a crash in between leaves a plaintext copy that is
                 // ignored from then on.
-                DeviceFiles.WriteSecure(FileName, uid, bytes);
-                File.Delete(legacy);
+                try { DeviceFiles.WriteSecure(FileName, uid, bytes); File.Delete(legacy); }
+                catch (Exception ex) when (ex is IOException or UnauthorizedAccessException) { Log.Write("Moving quick replies failed: " + ex.Message); }
             }
             // A file that cannot be read or parsed becomes an empty list, and the next Write
             // replaces it.
