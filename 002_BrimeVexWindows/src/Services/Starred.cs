@@ -37,8 +37,8 @@ internal sealed class Starred
                 raw = File.ReadAllBytes(legacy);
                 // The old plain file is deleted only after the secure copy is written, so a failed
                 // write leaves it for the next start.
-                DeviceFiles.WriteSecure(FileName, _userId, raw);
-                File.Delete(legacy);
+                try { DeviceFiles.WriteSecure(FileName, _userId, raw); File.Delete(legacy); }
+                catch (Exception e) when (e is IOException or UnauthorizedAccessException) { Log.Write("Moving starred messages failed: " + e.Message); }
             }
             _items = raw is not null
                 ? JsonSerializer.Deserialize<List<StarredItem>>(raw, Json) ?? []
