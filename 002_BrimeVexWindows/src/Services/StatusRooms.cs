@@ -374,7 +374,7 @@ internal sealed class StatusRooms(ChatEngine engine)
         // With no status room yet, only the setting is saved. The room gets this audience when
         // EnsureMineAsync first creates it.
         if (await MineAsync() is { } roomId)
-            await SyncMembersAsync(roomId, await AudienceAsync(friendIds));
+            await SyncMembersAsync(roomId, (await AudienceAsync(friendIds)).Take(100).ToList());
     }
 }
 
