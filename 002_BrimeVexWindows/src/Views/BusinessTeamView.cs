@@ -99,6 +99,7 @@ internal sealed class BusinessTeamView : UserControl
         private List<Staff> _staff = new();
         private List<string> _onCall = new();
         private string _error = "", _add = "";
+        private bool? _kara;
 
         public TeamCard(ChatEngine engine, Business svc, MyBusiness b)
         {
@@ -221,18 +222,19 @@ internal sealed class BusinessTeamView : UserControl
                 var kara = new ToggleSwitch
                 {
                     Header = L.T("Kara answers in this business’s groups"),
-                    IsOn = _b.KaraEnabled,
+                    IsOn = _kara ?? _b.KaraEnabled,
                     OnContent = L.T("On"),
                     OffContent = L.T("Off"),
                 };
-                var start = _b.KaraEnabled;
+                var start = _kara ?? _b.KaraEnabled;
                 kara.Toggled += (_, _) =>
                 {
                     // Toggled also fires when IsOn changes to match the value the switch was built
                     // with. Comparing with the state at render time means only a real change is
                     // sent. Every Change ends in a reload and re-render, which builds a fresh
                     // switch.
-                    if (kara.IsOn != start) Change(() => _svc.SetBusinessKaraAsync(id, kara.IsOn));
+                    var on = kara.IsOn;
+                    if (on != start) Change(async () => { await _svc.SetBusinessKaraAsync(id, on); _kara = on; });
                 };
                 _panel.Children.Add(kara);
             }
