@@ -229,7 +229,7 @@ internal sealed partial class CallsView : UserControl
     }
 
     /// <summary>
-    /// async void, so any exception other than the two caught here goes unobserved. Clearing
+    /// async void, so every exception from loading is caught here. Clearing
     /// _myLinks first makes Render show the spinner while loading.
     /// </summary>
     async void ShowLinks()
@@ -237,8 +237,11 @@ internal sealed partial class CallsView : UserControl
         _myLinks = null;
         Render();
         try { _myLinks = await _links.LoadAsync(); }
-        catch (Exception ex) when (ex is System.Net.Http.HttpRequestException or TaskCanceledException)
-        { _myLinks = []; Render(L.T("Couldn’t load your call links. Check your connection and try again.")); return; }
+        catch (Exception ex)
+        {
+            Log.Write("Loading call links failed: " + ex.Message);
+            _myLinks = []; Render(L.T("Couldn’t load your call links. Check your connection and try again.")); return;
+        }
         Render();
     }
 
