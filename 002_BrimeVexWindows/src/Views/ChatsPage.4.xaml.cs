@@ -110,6 +110,7 @@ public sealed partial class ChatsPage : Page
     readonly ObservableCollection<ChatRow> _shown = new();
     List<MyBusiness> _myBusinesses = new();
     List<MemberRow> _members = new();
+    int _openVersion;
 
     /// <summary>The page on screen, for the message parts and other views that act through it.</summary>
     internal static ChatsPage? Current { get; private set; }
@@ -477,12 +478,14 @@ public sealed partial class ChatsPage : Page
     {
         // The previous conversation is released before the new one is built, so only one
         // conversation is ever live in _open.
-        if (_open is not null) await _open.DisposeAsync();
+        var version = ++_openVersion;
+        var previous = _open;
         _open = null;
+        if (previous is not null) await previous.DisposeAsync();
 
         // The page can be navigated away while the previous conversation is still
         // being released.
-        if (_left) return;
+        if (_left || version != _openVersion) return;
         // Releasing the previous conversation is awaited, so the page may have been left in the
         // meantime. Without this check a conversation would be opened on a page nobody sees and
         // never released.
@@ -498,7 +501,7 @@ public sealed partial class ChatsPage : Page
         catch { isGroup = true; }
         // Reading the room info awaited too, so leaving the page is checked again before anything
         // is built.
-        if (_left) return;
+        if (_left || version != _openVersion) return;
 
         var conversation = new Conversation(_engine!, DispatcherQueue, room, isGroup)
         {
