@@ -24,12 +24,19 @@ public sealed partial class ChatsPage : Page
         });
 
     /// <summary>
-    /// async void: a failing confirmation check is not observed by any caller.
+    /// async void, so a failing confirmation check is caught here.
     /// </summary>
     private async void RefreshVerificationBanner()
     {
-        var confirmed = await _engine.DeviceConfirmedAsync();
-        DispatcherQueue.TryEnqueue(() => Unconfirmed.IsOpen = !confirmed);
+        try
+        {
+            var confirmed = await _engine.DeviceConfirmedAsync();
+            DispatcherQueue.TryEnqueue(() => Unconfirmed.IsOpen = !confirmed);
+        }
+        catch (Exception)
+        {
+            // The banner keeps its current state when the check cannot complete.
+        }
     }
 
     private void WireThemeReactive()
