@@ -113,8 +113,19 @@ public sealed partial class ChatsPage : Page
         {
             var item = new MenuFlyoutItem { Text = text, Icon = new FontIcon { Glyph = glyph } };
             // The menu actions are awaited inside an async void handler, so an exception not
-            // caught in an action escapes here.
-            item.Click += async (_, _) => await action();
+            // caught in an action is caught and reported here.
+            item.Click += async (_, _) =>
+            {
+                try
+                {
+                    await action();
+                }
+                catch (Exception ex)
+                {
+                    Log.Write($"Sending an attachment failed: {ex.Message}");
+                    ShowSendError(L.T("That didn't send. Please try again."));
+                }
+            };
             menu.Items.Add(item);
         }
 
