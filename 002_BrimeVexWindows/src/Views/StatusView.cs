@@ -38,8 +38,7 @@ sealed partial class StatusView : UserControl
         InitializeComponent();
 
         _timer.Tick += (_, _) => Next();
-        _chats.StatusesChanged += Refresh;
-        Loaded += (_, _) => { if (App.Window is { } w) w.Activated += OnWindowActivated; };
+        Loaded += (_, _) => { _chats.StatusesChanged += Refresh; if (App.Window is { } w) w.Activated += OnWindowActivated; };
         // Each handler added on Loaded is removed here, so a reloaded view doesn't subscribe
         // twice.
         Unloaded += async (_, _) =>
