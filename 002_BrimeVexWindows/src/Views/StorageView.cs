@@ -75,7 +75,7 @@ internal sealed class StorageView : OverlayPage
         {
             File.Delete(path);
         }
-        catch (IOException)
+        catch (Exception ex) when (ex is IOException or UnauthorizedAccessException)
         {
         }
     }
