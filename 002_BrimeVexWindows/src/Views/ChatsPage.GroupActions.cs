@@ -15,7 +15,7 @@ namespace BrimeVex.Windows.Views;
 
 public sealed partial class ChatsPage
 {
-    // 23.06 #1: every member menu item talks about THEM, not about "you".
+    // Every member menu item talks about THEM, not about "you".
     private void MemberMenu_Click(object sender, RoutedEventArgs e)
     {
         if (sender is not FrameworkElement fe || fe.Tag is not MemberRow m || m.IsMe) return;
