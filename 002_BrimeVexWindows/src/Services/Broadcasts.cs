@@ -21,19 +21,15 @@ public sealed record SentItem(string Id, long Ts, string Text, int Sent, int Fai
 /// is never uploaded.</summary>
 internal sealed class Broadcasts(ChatEngine engine, ChatList chats, FriendList friends)
 {
-    private readonly ChatEngine eng = engine;
-    private readonly ChatList chats0 = chats;
-    private readonly FriendList friends0 = friends;
-
     public const int MaxMembers = 256;
     const string Type = "com.brimevex.broadcasts";
     const string SentFile = "broadcasts-sent";
 
-    string Path => "/user/" + ServerApi.Esc(eng.UserId) + "/account_data/" + Type;
+    string Path => "/user/" + ServerApi.Esc(engine.UserId) + "/account_data/" + Type;
 
     public async Task<List<BroadcastList>> LoadAsync()
     {
-        var (status, json) = await eng.Api.SendAsync(HttpMethod.Get, Path);
+        var (status, json) = await engine.Api.SendAsync(HttpMethod.Get, Path);
         // A 404 means this account has never saved any lists, so it counts as an empty set, not an
         // error.
         if (status == System.Net.HttpStatusCode.NotFound) return [];
@@ -59,7 +55,7 @@ internal sealed class Broadcasts(ChatEngine engine, ChatList chats, FriendList f
     }
 
     async Task SaveAsync(List<BroadcastList> lists) =>
-        await eng.Api.PutAsync(Path, new JsonObject { ["lists"] = new JsonArray(lists.Select(l =>
+        await engine.Api.PutAsync(Path, new JsonObject { ["lists"] = new JsonArray(lists.Select(l =>
             (JsonNode)new JsonObject { ["id"] = l.Id, ["name"] = l.Name, ["members"] = Json.Array(l.Members), ["created"] = l.Created }).ToArray()) });
 
     static List<string> Clean(IEnumerable<string> members) => [.. members.Distinct().Take(MaxMembers)];
@@ -97,17 +93,17 @@ internal sealed class Broadcasts(ChatEngine engine, ChatList chats, FriendList f
     {
         try
         {
-            var bytes = DeviceFiles.ReadSecure(SentFile, eng.UserId);
+            var bytes = DeviceFiles.ReadSecure(SentFile, engine.UserId);
             if (bytes == null)
             {
                 // When the new file is missing, any record under the legacy name is moved across
                 // once: it is copied to the new file, then the old entry is deleted.
-                var json = SecureStore.Load(DeviceFiles.LegacySentName(eng.UserId));
+                var json = SecureStore.Load(DeviceFiles.LegacySentName(engine.UserId));
                 if (json != null)
                 {
                     bytes = json;
-                    DeviceFiles.WriteSecure(SentFile, eng.UserId, json);
-                    SecureStore.Delete(DeviceFiles.LegacySentName(eng.UserId));
+                    DeviceFiles.WriteSecure(SentFile, engine.UserId, json);
+                    SecureStore.Delete(DeviceFiles.LegacySentName(engine.UserId));
                 }
             }
             return bytes == null ? [] : JsonSerializer.Deserialize<Dictionary<string, List<SentItem>>>(bytes) ?? [];
@@ -122,14 +118,14 @@ internal sealed class Broadcasts(ChatEngine engine, ChatList chats, FriendList f
         mine.Add(item);
         // Only the newest 100 entries per list are kept, so the file can't grow without bound.
         all[listId] = [.. mine.TakeLast(100)];
-        DeviceFiles.WriteSecure(SentFile, eng.UserId, JsonSerializer.SerializeToUtf8Bytes(all));
+        DeviceFiles.WriteSecure(SentFile, engine.UserId, JsonSerializer.SerializeToUtf8Bytes(all));
     }
 
     public void ForgetSent(string listId)
     {
         var all = LoadSent();
         if (all.Remove(listId))
-            DeviceFiles.WriteSecure(SentFile, eng.UserId, JsonSerializer.SerializeToUtf8Bytes(all));
+            DeviceFiles.WriteSecure(SentFile, engine.UserId, JsonSerializer.SerializeToUtf8Bytes(all));
     }
 
     // ── sending ────────────────────────────────────────────────────────────
@@ -139,24 +135,24 @@ internal sealed class Broadcasts(ChatEngine engine, ChatList chats, FriendList f
     /// skipped and counted as such.</summary>
     public async Task<SentItem> SendAsync(BroadcastList list, string text, Action<int, int>? onProgress = null)
     {
-        await friends0.LoadAsync();
+        await friends.LoadAsync();
         // The sender is removed before counting, so a list that contains oneself never messages
         // oneself and doesn't count that entry as skipped.
-        var others = list.Members.Where(m => m != eng.UserId).ToList();
+        var others = list.Members.Where(m => m != engine.UserId).ToList();
         // Only members confirmed as friends get a message. A null result from IsFriend counts as
         // not a friend, so that member is skipped rather than failed.
-        var receivers = others.Where(m => friends0.IsFriend(m) == true).ToList();
+        var receivers = others.Where(m => friends.IsFriend(m) == true).ToList();
         int sent = 0, failed = 0;
         foreach (var member in receivers)
         {
             try
             {
-                var roomId = await chats0.RoomWithAsync(member);
+                var roomId = await chats.RoomWithAsync(member);
                 Room? room = null;
                 // Polls up to 40 times at 250 ms, about ten seconds, because a freshly created
                 // room can take a moment to show up locally; if it never does, this one member
                 // counts as failed.
-                for (int i = 0; i < 40 && room == null; i++) { room = chats0.Room(roomId) ?? eng.Client.GetRoom(roomId); if (room == null) await Task.Delay(250); }
+                for (int i = 0; i < 40 && room == null; i++) { room = chats.Room(roomId) ?? engine.Client.GetRoom(roomId); if (room == null) await Task.Delay(250); }
                 if (room == null) throw new InvalidOperationException("the chat did not appear");
                 var timeline = await room.Timeline();
                 await timeline.Send(MatrixSdkFfiMethods.MessageEventContentFromMarkdown(text.Trim()));
