@@ -100,10 +100,10 @@ public static class CallEntries
             // The terminal event is picked from the scoped set, so a reject or hangup from a third
             // sender never carries the row; ReferenceEquals finds that exact event even when two
             // events hold equal values.
-            var end2 = reject ?? busy ?? end;
+            var terminal = reject ?? busy ?? end;
             // A rejected/busy/ended call's row sits on its terminal event; otherwise on the call's last event.
-            var row2 = end2 is not null ? events.First(x => ReferenceEquals(x.Ev, end2)).Index : scoped[^1].Index;
-            result[row2] = row;
+            var rowIndex = terminal is not null ? events.First(x => ReferenceEquals(x.Ev, terminal)).Index : scoped[^1].Index;
+            result[rowIndex] = row;
 
             CallEvent? Scoped(string type) => scoped.FirstOrDefault(x => x.Ev.Type == type).Ev;
         }

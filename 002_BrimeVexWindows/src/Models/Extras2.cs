@@ -150,11 +150,11 @@ internal static class Extras2
         var f = EventFieldOf(e);
         // Round-trip the payload through the parser so the body is built from what EventOf reads.
         var probe = new JsonObject { [EventField] = f.DeepClone() };
-        var e2 = EventOf(probe) ?? e;
+        var parsed = EventOf(probe) ?? e;
         return new JsonObject
         {
             ["msgtype"] = "m.text",
-            ["body"] = EventBody(e2),
+            ["body"] = EventBody(parsed),
             [EventField] = f,
         };
     }

@@ -85,17 +85,17 @@ internal static class Attachments
         var pixels = await decoder.GetPixelDataAsync(BitmapPixelFormat.Bgra8, BitmapAlphaMode.Ignore,
             new BitmapTransform { ScaledWidth = w, ScaledHeight = h, InterpolationMode = BitmapInterpolationMode.Fant },
             ExifOrientationMode.RespectExifOrientation, ColorManagementMode.DoNotColorManage);
-        using var out_ = new InMemoryRandomAccessStream();
-        var encoder = await BitmapEncoder.CreateAsync(BitmapEncoder.JpegEncoderId, out_);
+        using var encoded = new InMemoryRandomAccessStream();
+        var encoder = await BitmapEncoder.CreateAsync(BitmapEncoder.JpegEncoderId, encoded);
         // The width and height must be the scaled sides after orientation (ow and oh), or the pixel
         // buffer will not match the encoder's size.
         encoder.SetPixelData(BitmapPixelFormat.Bgra8, BitmapAlphaMode.Ignore, ow, oh, 96, 96, pixels.DetachPixelData());
         await encoder.FlushAsync();
         // Encoding leaves the stream position at the end, so it is rewound before the bytes are
         // copied out.
-        out_.Seek(0);
-        var bytes = new byte[out_.Size];
-        await out_.ReadAsync(bytes.AsBuffer(), (uint)out_.Size, InputStreamOptions.None);
+        encoded.Seek(0);
+        var bytes = new byte[encoded.Size];
+        await encoded.ReadAsync(bytes.AsBuffer(), (uint)encoded.Size, InputStreamOptions.None);
         return (bytes, ow, oh);
     }
 

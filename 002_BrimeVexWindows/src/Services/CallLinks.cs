@@ -133,10 +133,10 @@ sealed class CallLinks(ChatEngine engine)
         var codes = ReadCodes();
         // Codes still found in account data are moved to the device and the list is resaved
         // without them.
-        var healed = saved.Where(l => l.Code is not null).ToList();
-        if (healed.Count > 0)
+        var withCodes = saved.Where(l => l.Code is not null).ToList();
+        if (withCodes.Count > 0)
         {
-            foreach (var l in healed) codes[l.RoomId] = l.Code!;
+            foreach (var l in withCodes) codes[l.RoomId] = l.Code!;
             var written = false;
             try { WriteCodes(codes); written = true; }
             catch (Exception e) when (e is System.IO.IOException or System.UnauthorizedAccessException) { }
