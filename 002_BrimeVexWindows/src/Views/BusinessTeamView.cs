@@ -304,11 +304,11 @@ internal sealed class BusinessTeamView : UserControl
             // reloads.
             var box = new TextBox { Header = L.T("Add someone: email or phone number"), Text = _add };
             box.TextChanged += (_, _) => _add = box.Text;
-            var put2 = new Button { Content = L.T("Add to the team"), HorizontalAlignment = HorizontalAlignment.Left };
-            put2.Click += (_, _) => AddPerson();
+            var addButton = new Button { Content = L.T("Add to the team"), HorizontalAlignment = HorizontalAlignment.Left };
+            addButton.Click += (_, _) => AddPerson();
             box.KeyDown += (_, e) => { if (e.Key == global::Windows.System.VirtualKey.Enter) AddPerson(); };
             _panel.Children.Add(box);
-            _panel.Children.Add(put2);
+            _panel.Children.Add(addButton);
 
             var err = Ui.Error();
             Ui.Show(err, _error);

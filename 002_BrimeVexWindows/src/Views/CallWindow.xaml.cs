@@ -160,7 +160,7 @@ internal sealed class CallWindow : Window
         var settings = MatrixSdkFfiMethods.NewVirtualElementCallWidget(props, config);
 
         bool dark = Application.Current.RequestedTheme == ApplicationTheme.Dark;
-        var videoroundSettings = await MatrixSdkFfiMethods.GenerateWebviewUrl(settings, room,
+        var webviewUrl = await MatrixSdkFfiMethods.GenerateWebviewUrl(settings, room,
             new ClientProperties("com.elrevexlabs.pelvebex.chat", "en-US", dark ? "dark" : "light"));
 
         var pair = MatrixSdkFfiMethods.MakeWidgetDriver(settings);
@@ -236,7 +236,7 @@ internal sealed class CallWindow : Window
                 OnPageMessage(e.TryGetWebMessageAsString());
         };
 
-        core.Navigate(videoroundSettings);
+        core.Navigate(webviewUrl);
 
         // Pumps driver responses to the page until the window closes or Recv returns null; each
         // one is rewritten by CallBridge before posting, and _closed is checked again after the

@@ -217,10 +217,10 @@ public sealed partial class ChatsPage : Page
         // The date's wall-clock day and time are rebuilt, then the offset is re-read for that
         // moment. An event in another daylight-saving season than today then gets its own local
         // offset, not today's.
-        var when2 = new DateTimeOffset(day.Year, day.Month, day.Day, time.Time.Hours, time.Time.Minutes, 0, DateTimeOffset.Now.Offset);
-        when2 = new DateTimeOffset(when2.DateTime, TimeZoneInfo.Local.GetUtcOffset(when2.DateTime));
+        var startsAt = new DateTimeOffset(day.Year, day.Month, day.Day, time.Time.Hours, time.Time.Minutes, 0, DateTimeOffset.Now.Offset);
+        startsAt = new DateTimeOffset(startsAt.DateTime, TimeZoneInfo.Local.GetUtcOffset(startsAt.DateTime));
         await _open!.SendEventAsync(new EventData(
-            name.Text.Trim(), when2.ToUnixTimeMilliseconds(), place.Text, description.Text, false));
+            name.Text.Trim(), startsAt.ToUnixTimeMilliseconds(), place.Text, description.Text, false));
     }
 
     private async Task NewLocationAsync()

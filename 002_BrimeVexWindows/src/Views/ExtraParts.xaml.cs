@@ -158,7 +158,7 @@ public sealed class ExtraParts : UserControl
                 Grid.SetColumn(count, 1);
                 grid.Children.Add(count);
             }
-            var row0 = new Button
+            var optionButton = new Button
             {
                 Content = grid,
                 HorizontalAlignment = HorizontalAlignment.Stretch,
@@ -171,8 +171,8 @@ public sealed class ExtraParts : UserControl
             var answer = a;
             // Clicking an option the user already chose still calls Vote; what that does is left
             // to ChatsPage.
-            row0.Click += (_, _) => ChatsPage.Current?.Vote(row, p, answer.Id);
-            s.Children.Add(row0);
+            optionButton.Click += (_, _) => ChatsPage.Current?.Vote(row, p, answer.Id);
+            s.Children.Add(optionButton);
             // The vote bar: every option's share of the votes.
             if (showCounts)
                 s.Children.Add(new ProgressBar

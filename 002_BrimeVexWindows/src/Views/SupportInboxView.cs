@@ -170,7 +170,7 @@ internal sealed class SupportInboxView : UserControl
                     // new state.
                     await LoadAsync();
                 }
-                catch (Exception e2) when (e2 is HttpRequestException or TaskCanceledException)
+                catch (Exception ex) when (ex is HttpRequestException or TaskCanceledException)
                 {
                     _error = L.T("Couldn’t acknowledge it. Try again.");
                     Render();
