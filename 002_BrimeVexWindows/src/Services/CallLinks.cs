@@ -235,7 +235,7 @@ sealed class CallLinks(ChatEngine engine)
     }
 
     // The power level given to the service and required to invite.
-    const int SevenFiftyBar = 100;
+    const int InviteLevel = 100;
 
     /// <summary>Raises the service to the invite level and sets that level,
     /// waiting for the room's power levels to be readable first.</summary>
@@ -254,9 +254,9 @@ sealed class CallLinks(ChatEngine engine)
         var users = pl["users"] as JsonObject ?? new JsonObject();
         // The service is raised to the same level needed to invite, so it can invite while others
         // below that level cannot.
-        users[service] = SevenFiftyBar;
+        users[service] = InviteLevel;
         pl["users"] = users;
-        pl["invite"] = SevenFiftyBar;
+        pl["invite"] = InviteLevel;
         await Api.PutAsync(path, pl);
     }
 
