@@ -456,7 +456,7 @@ internal sealed partial class Conversation : IAsyncDisposable
         var extra = ExtraOf(e, m, ref body);
         // On a scheduled event, ✅ and ❌ reactions are left out of the chips.
         var reactions = m.Reactions.Where(x => x.Senders.Length > 0 && (extra?.Event is null || x.Key is not ("✅" or "❌"))).Select(x => new ReactionChip(
-            x.Key, (int)x.Senders.Length, x.Senders.Any(s => s.SenderId == _engine.UserId),
+            x.Key, x.Senders.Length, x.Senders.Any(s => s.SenderId == _engine.UserId),
             string.Join(", ", x.Senders.Take(12).Select(s => s.SenderId == _engine.UserId ? L.T("You") : NameOf(s.SenderId))))).ToList();
         bool deleted = m.Kind is MsgLikeKind.Redacted;
 

@@ -227,9 +227,8 @@ sealed class CallLinks(ChatEngine engine)
             Log.Write("Call link code not kept: " + e.Message);
         }
 
-        var links = old;
-        var doc = new List<CallLinkEntry>(1 + links.Count) { entry };
-        doc.AddRange(links);
+        var doc = new List<CallLinkEntry>(1 + old.Count) { entry };
+        doc.AddRange(old);
         await SaveAsync(doc);
         return entry;
     }

@@ -235,7 +235,7 @@ public sealed partial class ChatsPage : Page
     {
         var b = (Button)sender;
         // The sender is cast as Button already; a row without a contact id is ignored.
-        if (((FrameworkElement)b).Tag is not MessageRow
+        if (b.Tag is not MessageRow
             { Contact: { UserId: { } userId } contact }) return;
         b.IsEnabled = false;
         try { await _friends.AddAsync(userId, contact.Name); b.Content = L.T("In your friends"); }
