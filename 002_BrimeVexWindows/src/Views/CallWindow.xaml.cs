@@ -156,7 +156,7 @@ internal sealed class CallWindow : Window
             // Call links send no notification; direct chats and rooms of up to 16 members ring,
             // larger rooms only notify.
             SendNotificationType: callLink ? null
-                : (isDirect || info.JoinedMembersCount <= 16 ? NotificationType.Ring : NotificationType.Notification));
+                : (isDirect || info.JoinedMembersCount <= CallBridge.RingGroupsUpTo ? NotificationType.Ring : NotificationType.Notification));
         var settings = MatrixSdkFfiMethods.NewVirtualElementCallWidget(props, config);
 
         bool dark = Application.Current.RequestedTheme == ApplicationTheme.Dark;
