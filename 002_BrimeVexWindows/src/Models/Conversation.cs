@@ -540,17 +540,17 @@ internal sealed partial class Conversation : IAsyncDisposable
                     p.EndTime != null, p.Kind == PollKind.Disclosed);
                 break;
             case MsgLikeKind.Message { Content.MsgType: MessageType.Location loc }
-                when Extras2.ParseGeo(loc.Content.GeoUri) is { } at:
+                when MessageExtras.ParseGeo(loc.Content.GeoUri) is { } at:
                 location = new LocationData(at.Lat, at.Lng, loc.Content.Description ?? "");
                 break;
             case MsgLikeKind.LiveLocation l:
                 var last = l.Content.Locations.LastOrDefault();
-                var geo = Extras2.ParseGeo(last?.GeoUri);
+                var geo = MessageExtras.ParseGeo(last?.GeoUri);
                 live = new LiveLocationData(l.Content.IsLive, (long)l.Content.Ts, (long)l.Content.TimeoutMs,
                     geo?.Lat, geo?.Lng, (long)(last?.Ts ?? 0), l.Content.Description ?? "");
                 break;
         }
-        var ev = Extras2.EventOf(content);
+        var ev = MessageExtras.EventOf(content);
         var extra = new MessageExtra
         {
             Readers = e.ReadReceipts.Where(r => r.Key != e.Sender).Select(r => new ReaderRow(r.Key, r.Value.Timestamp)).ToList(),
@@ -558,11 +558,11 @@ internal sealed partial class Conversation : IAsyncDisposable
             Event = ev,
             Location = location,
             Live = live,
-            Quote = Extras2.PrivateReplyOf(original),
-            Preview = Extras2.PreviewOf(content),
-            Going = ev is null ? 0 : Count(Extras2.GoingKey),
-            NotGoing = ev is null ? 0 : Count(Extras2.NotGoingKey),
-            MyAnswer = ev is null ? null : Mine(Extras2.GoingKey) ? "going" : Mine(Extras2.NotGoingKey) ? "notGoing" : null,
+            Quote = MessageExtras.PrivateReplyOf(original),
+            Preview = MessageExtras.PreviewOf(content),
+            Going = ev is null ? 0 : Count(MessageExtras.GoingKey),
+            NotGoing = ev is null ? 0 : Count(MessageExtras.NotGoingKey),
+            MyAnswer = ev is null ? null : Mine(MessageExtras.GoingKey) ? "going" : Mine(MessageExtras.NotGoingKey) ? "notGoing" : null,
         };
         if (extra.HidesText) body = "";
         return extra;
@@ -639,7 +639,7 @@ internal sealed partial class Conversation : IAsyncDisposable
         try
         {
             var info = e.LazyProvider.DebugInfo();
-            return Extras2.Content(info.OriginalJson, info.LatestEditJson);
+            return MessageExtras.Content(info.OriginalJson, info.LatestEditJson);
         }
         catch (Exception ex) when (ex is InvalidOperationException or System.Text.Json.JsonException) { return (null, null); }
     }
@@ -805,16 +805,16 @@ internal sealed partial class Conversation : IAsyncDisposable
     public Task SendRawAsync(System.Text.Json.Nodes.JsonObject content) => _room.SendRaw("m.room.message", content.ToJsonString());
 
     /// <summary>Sends a scheduled event to the room.</summary>
-    public Task SendEventAsync(EventData e) => SendRawAsync(Extras2.EventContent(e));
+    public Task SendEventAsync(EventData e) => SendRawAsync(MessageExtras.EventContent(e));
 
     /// <summary>Cancels a scheduled event in the room.</summary>
     public async Task CancelEventAsync(MessageRow row)
     {
         if (row.EventId == null || row.Extra?.Event is not { } e) return;
-        await SendRawAsync(Extras2.EventCancelContent(row.EventId, e));
+        await SendRawAsync(MessageExtras.EventCancelContent(row.EventId, e));
     }
 
-    public Task SendContactAsync(string name, string userId) => SendRawAsync(Extras2.ContactContent(name, userId));
+    public Task SendContactAsync(string name, string userId) => SendRawAsync(MessageExtras.ContactContent(name, userId));
 
     /// <summary>Shares the location as an m.location message carrying a geo: URI.</summary>
     public async Task SendLocationAsync(double lat, double lng, double accuracy, string description)
@@ -833,7 +833,7 @@ internal sealed partial class Conversation : IAsyncDisposable
     }
 
     public Task SendPrivateReplyAsync(string body, string group, string senderName, string? quoted) =>
-        SendRawAsync(Extras2.PrivateReplyContent(body, group, senderName, quoted));
+        SendRawAsync(MessageExtras.PrivateReplyContent(body, group, senderName, quoted));
 
     /// <summary>Canonical content for forwarding, nothing view-once, raw event JSON first (attachments keep their source ids) with a synthesised fallback for local echoes.</summary>
     public async Task<System.Text.Json.Nodes.JsonObject?> ForwardContentAsync(MessageRow row)

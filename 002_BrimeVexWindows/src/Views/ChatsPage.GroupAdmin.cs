@@ -127,7 +127,7 @@ public sealed partial class ChatsPage : Page
             var path = System.IO.Path.Combine(
                 dir, "event-" + Guid.NewGuid().ToString("N").Substring(0, 8) + ".ics");
             await System.IO.File.WriteAllTextAsync(
-                path, Extras2.Ics(e, row.EventId ?? Guid.NewGuid().ToString("N")));
+                path, MessageExtras.Ics(e, row.EventId ?? Guid.NewGuid().ToString("N")));
             // The temp file is recorded in the media cache, like downloaded media in the same
             // folder.
             MediaCache.MarkDownloaded(path);

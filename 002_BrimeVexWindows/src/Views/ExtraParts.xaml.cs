@@ -195,7 +195,7 @@ public sealed class ExtraParts : UserControl
     private void AddEvent(StackPanel s, MessageRow row, MessageExtra x, EventData e)
     {
         s.Children.Add(Text((e.Canceled ? "🚫 " : "📅 ") + e.Name + (e.Canceled ? L.T(" (canceled)") : ""), 15, bold: true));
-        s.Children.Add(Text(Extras2.When(e.Start), 13));
+        s.Children.Add(Text(MessageExtras.When(e.Start), 13));
         if (e.Place is not null)
             s.Children.Add(Text("📍 " + e.Place, 13));
         if (e.Description is not null)
@@ -230,7 +230,7 @@ public sealed class ExtraParts : UserControl
             s.Children.Add(Text(status, 12, opacity: 0.8));
         // Coordinates are shown to at most four decimals, e.g. 48.858370 becomes 48.8584.
         s.Children.Add(Text($"{lat:0.####}, {lng:0.####}", 12, opacity: 0.8));
-        s.Children.Add(Pill(L.T("Open in maps"), async (_, _) => await Launcher.LaunchUriAsync(new Uri(Extras2.MapUrl(lat, lng)))));
+        s.Children.Add(Pill(L.T("Open in maps"), async (_, _) => await Launcher.LaunchUriAsync(new Uri(MessageExtras.MapUrl(lat, lng)))));
     }
 
     /// <summary>

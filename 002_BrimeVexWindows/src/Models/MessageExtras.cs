@@ -7,7 +7,7 @@ namespace BrimeVex.Windows.Models;
 /// Pure logic behind the message extras: building and reading event, contact,
 /// private-reply, status-reply, link-preview and location payloads.
 /// </summary>
-internal static class Extras2
+internal static class MessageExtras
 {
     public const string EventField = "com.brimevex.event";
     public const string PrivateReplyField = "com.brimevex.private_reply";
