@@ -299,7 +299,7 @@ internal interface IRoom {
     string[] ActiveRoomCallParticipants();
     string[] AlternativeAliases();
     Task ApplyPowerLevelChanges(uniffi.matrix_sdk.RoomPowerLevelChanges changes);
-    string AvatarUrl();
+    string? AvatarUrl();
     Task BanUser(string userId, string? reason);
     string? CanonicalAlias();
     Task ClearComposerDraft(string? threadRoot);

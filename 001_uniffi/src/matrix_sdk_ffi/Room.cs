@@ -270,7 +270,7 @@ public async Task<string[]> ActiveHumanMemberIdsNoSync() {
 /// <summary>
 /// The native result is lifted with the optional-string converter.
 /// </summary>
-public string AvatarUrl() {
+public string? AvatarUrl() {
         return CallWithPointer(thisPtr =>
                 FfiConverterOptionalString.INSTANCE.Lift(_UniffiHelpers.RustCall((ref UniffiRustCallStatus _status) =>
         _UniFFILib.uniffi_matrix_sdk_ffi_fn_method_room_avatar_url(

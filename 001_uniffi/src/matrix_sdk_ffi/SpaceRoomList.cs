@@ -10,7 +10,7 @@ internal interface ISpaceRoomList {
     uniffi.matrix_sdk_ui.SpaceRoomListPaginationState PaginationState();
     Task Reset();
     Task<SpaceRoom[]> Rooms();
-    SpaceRoom Space();
+    SpaceRoom? Space();
     TaskHandle SubscribeToPaginationStateUpdates(SpaceRoomListPaginationStateListener listener);
     Task<TaskHandle> SubscribeToRoomUpdate(SpaceRoomListEntriesListener listener);
     TaskHandle SubscribeToSpaceUpdates(SpaceRoomListSpaceListener listener);
@@ -186,9 +186,8 @@ internal interface ISpaceRoomList {
 
     /**
      * Get the space under consideration.
-     */public SpaceRoom Space() {
-        // The native result is optional, so the lifted value can be null even though the return
-        // type is SpaceRoom.
+     */public SpaceRoom? Space() {
+        // The native result is optional, so the lifted value can be null.
         return this.CallWithPointer(thisPtr => FfiConverterOptionalTypeSpaceRoom.INSTANCE.Lift(_UniffiHelpers.RustCall((ref UniffiRustCallStatus _status) =>
             _UniFFILib.uniffi_matrix_sdk_ffi_fn_method_spaceroomlist_space(
                     thisPtr, ref _status)

@@ -37,10 +37,11 @@ internal sealed class ChatEngine : IAsyncDisposable
     public event Action? AuthLost;          // the server rejected our token: sign out
     public bool IsAuthLost => _authLost;
     private string? _subscribedRoom;
+    private readonly string _storeUserId;   // the id the account folder was keyed by at sign-in
 
-    private ChatEngine(Client client, string userId)
+    private ChatEngine(Client client, string userId, string storeUserId)
     {
-        Client = client; UserId = userId;
+        Client = client; UserId = userId; _storeUserId = storeUserId;
         Api = new ServerApi(client);
         Privacy = new Privacy(Api); Presence = new Presence(Api); Retention = new Retention(Api);
     }
@@ -175,9 +176,9 @@ internal sealed class ChatEngine : IAsyncDisposable
         try
         {
             await client.CustomLoginWithJwt(jwt, "BrimeVex for Windows", null);
-            // The id comes from the client after login, not from the caller's userId. The folder,
-            // though, was picked from the caller's userId.
-            engine = new ChatEngine(client, client.UserId()) { SearchIndexOn = searchIndex };
+            // The id comes from the client after login, not from the caller's userId. The folder
+            // was picked from the caller's userId, so that id is kept for restore and sign-out.
+            engine = new ChatEngine(client, client.UserId(), userId) { SearchIndexOn = searchIndex };
             await engine.StartSyncAsync();
             // The session is saved only after sync has started. A failure before this point leaves
             // no saved session for RestoreAsync to pick up.
@@ -241,17 +242,19 @@ internal sealed class ChatEngine : IAsyncDisposable
         // A JSON null yields no session. Malformed JSON throws to the caller instead.
         if (s is null) return null;
 
-        var (client, searchIndex) = await BuildAsync(s.HomeserverUrl, s.UserId);
+        // Sessions saved before the folder's id was recorded were keyed by the session's id.
+        string storeUserId = s.StoreUserId ?? s.UserId;
+        var (client, searchIndex) = await BuildAsync(s.HomeserverUrl, storeUserId);
         await client.RestoreSession(new Session(
             s.AccessToken, s.RefreshToken, s.UserId, s.DeviceId, s.HomeserverUrl, s.OauthData,
             (SlidingSyncVersion)s.SlidingSyncVersion));
-        var engine = new ChatEngine(client, s.UserId) { SearchIndexOn = searchIndex };
+        var engine = new ChatEngine(client, s.UserId, storeUserId) { SearchIndexOn = searchIndex };
         await engine.StartSyncAsync();
         return engine;
     }
 
     private sealed record SavedSession(string AccessToken, string RefreshToken, string UserId,
-        string DeviceId, string HomeserverUrl, string OauthData, int SlidingSyncVersion);
+        string DeviceId, string HomeserverUrl, string OauthData, int SlidingSyncVersion, string? StoreUserId = null);
 
     // Whether this device counts as confirmed. Read failures count as confirmed:
     // a flag after a network hiccup would be worse than a delayed one.
@@ -288,7 +291,7 @@ internal sealed class ChatEngine : IAsyncDisposable
         Session s = Client.Session();
         var saved = new SavedSession(
             s.AccessToken, s.RefreshToken, s.UserId, s.DeviceId, s.HomeserverUrl, s.OauthData,
-            (int)s.SlidingSyncVersion);
+            (int)s.SlidingSyncVersion, _storeUserId);
         SecureStore.Save(SessionFile, JsonSerializer.SerializeToUtf8Bytes(saved));
     }
 
@@ -393,7 +396,7 @@ internal sealed class ChatEngine : IAsyncDisposable
         SecureStore.Delete(SessionFile);
         await AccountsApi.RevokeTokenAsync();   // server-side logout of the accounts token
         AccountsApi.DeleteToken();
-        string dir = UserDir(UserId);
+        string dir = UserDir(_storeUserId);
         SecureStore.Delete(KeyName(dir));   // its store key with it: a DB left behind is unreadable forever
         SecureStore.Delete(SearchKeyPrefix + Path.GetFileName(dir));
         DeviceFiles.DeleteLegacy(UserId);   // old single-account copies
